@@ -1,0 +1,55 @@
+namespace Melrania.ReleaseReporting.ReportingData.Data 
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// Status on server release for any zip file.
+    /// </summary>
+    [DataContract]
+    public enum InstallationStatusCodes
+    {
+        Any = 1,
+        Started = 2,
+        Finished = 3,
+        Error = 4,
+        StartedDownload = 5,
+        FinishedDownload = 6,
+        DownloadFailed = 7
+    }
+
+    [DataContract]
+    public enum ZipFileContentsStatus
+    {
+        [EnumMember]
+        None = 0,
+
+        [EnumMember]
+        Added = 1,
+
+        [EnumMember]
+        Removed = 2,
+
+        [EnumMember]
+        Changed = 3
+    }
+
+    [DataContract]
+    public enum DownloadStatus
+    {
+        [EnumMember]
+        None = 0,
+
+        [EnumMember]
+        ZipFileContentAdded = 1,
+
+        [EnumMember]
+        ZipFileContentAddedRemoved = 2,
+    }
+
+    public enum ServerCategoryCodes
+    {
+        Primary = 1,
+        Secondary = 2,
+        Other = 3
+    }
+}

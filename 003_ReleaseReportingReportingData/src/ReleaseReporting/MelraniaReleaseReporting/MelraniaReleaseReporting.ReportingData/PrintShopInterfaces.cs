@@ -1,0 +1,52 @@
+namespace Melrania.ReleaseReporting.ReportingData
+{
+    using System.Linq;
+
+    using Melrania.ReleaseReporting.ReportingData.Data;
+    using Melrania.ReleaseReporting.ReportingData.SqlRepository;
+
+    public interface ISqlPrintShopRepository
+    {
+        IQueryable<PrintPool> GetPrintPools();
+
+        void SavePrintPool(PrintPool printPool);
+
+        void DeletePrintPool(PrintPool printPool);
+
+        IQueryable<Order> GetOrders();
+        IQueryable<OrderOut> GetShortOrders();
+        void SaveOrder(Order order);
+
+        IQueryable<CustomerPrintPoolSettings> GetCustomerPrintPoolSettings();
+        void SaveCustomerPrintPoolSetting(CustomerPrintPoolSettings customerPrintPoolSetting);
+
+        IQueryable<OrderStatus> GetOrderStatus();
+        IQueryable<AddressType> GetAddressType();
+        IQueryable<Address> GetAddresses();
+        IQueryable<OrderItems> GetOrderItems();
+        void SaveAddress(Address address);
+        void SaveOrderItem(OrderItems orderItem);
+
+        void SetEntityContext(ReleaseReportingEntities releaseReportingEntities);
+
+        IQueryable<User> GetUsers();
+    }
+}
+
+namespace Melrania.ReleaseReporting.ReportingData.Data
+{
+    public enum enAddressType
+    {
+        Shipment = 1,
+        Invoice = 2
+    }
+
+    public enum enOrderStatusType
+    {
+        PrintFailed = -1,
+        New = 1,
+        Processing = 2,
+        Printed = 3,
+        Sent = 4
+    }
+}
