@@ -30,7 +30,16 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
         Removed = 2,
 
         [EnumMember]
-        Changed = 3
+        Changed = 3,
+
+        [EnumMember]
+        SQLReleaseFile = 4,
+
+        [EnumMember]
+        TextReleaseFile = 5,
+
+        [EnumMember]
+        Overwrite = 6
     }
 
     [DataContract]
@@ -44,6 +53,12 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
 
         [EnumMember]
         ZipFileContentAddedRemoved = 2,
+
+        [EnumMember]
+        DownloadDetailsExists = 3,
+
+        [EnumMember]
+        Insert = 4,
     }
 
     public enum ServerCategoryCodes

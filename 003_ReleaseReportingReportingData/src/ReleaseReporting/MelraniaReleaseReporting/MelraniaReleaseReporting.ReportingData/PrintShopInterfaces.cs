@@ -5,6 +5,13 @@ namespace Melrania.ReleaseReporting.ReportingData
     using Melrania.ReleaseReporting.ReportingData.Data;
     using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 
+    using PrintPool = Melrania.ReleaseReporting.ReportingData.Data.PrintPool;
+    using CustomerPrintPoolSettings = Melrania.ReleaseReporting.ReportingData.Data.CustomerPrintPoolSettings;
+    using OrderStatus = Melrania.ReleaseReporting.ReportingData.Data.OrderStatus;
+    using AddressType = Melrania.ReleaseReporting.ReportingData.Data.AddressType;
+    using Address = Melrania.ReleaseReporting.ReportingData.Data.Address;
+    using OrderItems = Melrania.ReleaseReporting.ReportingData.Data.OrderItems;
+
     public interface ISqlPrintShopRepository
     {
         IQueryable<PrintPool> GetPrintPools();

@@ -7,7 +7,12 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
     using Melrania.ReleaseReporting.ReportingData.Model;
     using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 
-    using Version = Melrania.ReleaseReporting.ReportingData.Data.Version;
+    using DownloadSetting = Melrania.ReleaseReporting.ReportingData.Model.DownloadSetting;
+    using DownloadSettingDetails = Melrania.ReleaseReporting.ReportingData.Model.DownloadSettingDetails;
+    using Statistics = Melrania.ReleaseReporting.ReportingData.Model.Statistics;
+    using FormatStatistics = Melrania.ReleaseReporting.ReportingData.Model.FormatStatistics;
+    using AdFileStatistics = Melrania.ReleaseReporting.ReportingData.Model.AdFileStatistics;
+    using StoreInformation = Melrania.ReleaseReporting.ReportingData.Model.StoreInformation;
 
     public interface ISqlDataAccess
     {

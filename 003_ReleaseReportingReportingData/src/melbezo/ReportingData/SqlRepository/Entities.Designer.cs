@@ -3,10 +3,10 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
     #region Entities
 
     #region UpdateReleases
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Model", Name="UpdateReleases")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Model", Name="UpdateReleases")]
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class UpdateReleases : global::System.Data.Objects.DataClasses.EntityObject
+    public class UpdateReleases : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new UpdateReleases object.
@@ -22,7 +22,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         #region Primitive Properties
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int Id
         {
@@ -33,7 +33,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
             set
             {
                 this.ReportPropertyChanging("Id");
-                this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Id");
             }
         }
@@ -44,7 +44,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         #region Navigation Properties
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Updates", "Updates")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Updates", "Updates")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -52,32 +52,32 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates").Value = value;
             }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates> UpdatesReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates> UpdatesReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Updates>("Model.FK_UpdateRelease_Updates", "Updates", value);
                 }
             }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Clients", "Clients")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Clients", "Clients")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -85,27 +85,27 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients").Value = value;
             }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients> ClientsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients> ClientsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_UpdateRelease_Clients", "Clients", value);
                 }
             }
         }
@@ -116,10 +116,10 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
     #endregion
 
     #region Updates
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Model", Name="Updates")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="Model", Name="Updates")]
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class Updates : global::System.Data.Objects.DataClasses.EntityObject
+    public class Updates : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new Updates object.
@@ -141,7 +141,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         #region Primitive Properties
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int Id
         {
@@ -152,7 +152,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
             set
             {
                 this.ReportPropertyChanging("Id");
-                this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Id");
             }
         }
@@ -160,7 +160,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         private int _Id;
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int Number
         {
@@ -171,7 +171,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
             set
             {
                 this.ReportPropertyChanging("Number");
-                this._Number = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._Number = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Number");
             }
         }
@@ -179,7 +179,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         private int _Number;
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Description
         {
@@ -190,7 +190,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
             set
             {
                 this.ReportPropertyChanging("Description");
-                this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Description");
             }
         }
@@ -198,7 +198,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         private string _Description;
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Name
         {
@@ -209,7 +209,7 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
             set
             {
                 this.ReportPropertyChanging("Name");
-                this._Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Name");
             }
         }
@@ -221,59 +221,59 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         #region Navigation Properties
     
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_Reports_Updates", "Reports")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_Reports_Updates", "Reports")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports> Reports
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports> Reports
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports>("Model.FK_Reports_Updates", "Reports");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports>("Model.FK_Reports_Updates", "Reports");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports>("Model.FK_Reports_Updates", "Reports", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Reports>("Model.FK_Reports_Updates", "Reports", value);
                 }
             }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Updates", "UpdateReleases")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateRelease_Updates", "UpdateReleases")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases> UpdateReleases
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases> UpdateReleases
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases>("Model.FK_UpdateRelease_Updates", "UpdateReleases");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases>("Model.FK_UpdateRelease_Updates", "UpdateReleases");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases>("Model.FK_UpdateRelease_Updates", "UpdateReleases", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateReleases>("Model.FK_UpdateRelease_Updates", "UpdateReleases", value);
                 }
             }
         }
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateVersion_Update", "UpdateVersion")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("Model", "FK_UpdateVersion_Update", "UpdateVersion")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion> UpdateVersion
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion> UpdateVersion
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion>("Model.FK_UpdateVersion_Update", "UpdateVersion");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion>("Model.FK_UpdateVersion_Update", "UpdateVersion");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion>("Model.FK_UpdateVersion_Update", "UpdateVersion", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.UpdateVersion>("Model.FK_UpdateVersion_Update", "UpdateVersion", value);
                 }
             }
         }

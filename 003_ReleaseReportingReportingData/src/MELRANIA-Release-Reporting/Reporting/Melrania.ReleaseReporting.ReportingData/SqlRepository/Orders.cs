@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -269,17 +269,17 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("Model", "FK_Address_Orders", "Address")]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address> Address
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address> Address
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address>("Model.FK_Address_Orders", "Address");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address>("Model.FK_Address_Orders", "Address");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address>("Model.FK_Address_Orders", "Address", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Address>("Model.FK_Address_Orders", "Address", value);
                 }
             }
         }
@@ -290,17 +290,17 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("Model", "FK_OrderItems_Orders", "OrderItems")]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems> OrderItems
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems> OrderItems
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems>("Model.FK_OrderItems_Orders", "OrderItems");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems>("Model.FK_OrderItems_Orders", "OrderItems");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems>("Model.FK_OrderItems_Orders", "OrderItems", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderItems>("Model.FK_OrderItems_Orders", "OrderItems", value);
                 }
             }
         }
@@ -315,28 +315,28 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus").Value = value;
             }
         }
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus> OrderStatusReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus> OrderStatusReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.OrderStatus>("Model.FK_Orders_OrderStatus", "OrderStatus", value);
                 }
             }
         }
@@ -351,28 +351,28 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool").Value = value;
             }
         }
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool> PrintPoolReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool> PrintPoolReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.PrintPool>("Model.FK_Orders_PrintPool", "PrintPool", value);
                 }
             }
         }
@@ -387,28 +387,28 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients").Value = value;
             }
         }
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients> ClientsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients> ClientsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Clients>("Model.FK_Orders_Clients", "Clients", value);
                 }
             }
         }

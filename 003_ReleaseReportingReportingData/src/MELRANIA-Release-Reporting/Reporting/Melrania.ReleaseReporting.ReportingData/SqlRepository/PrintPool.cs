@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -89,17 +89,17 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("Model", "FK_CustomerPrintPoolSettings_PrintPool", "CustomerPrintPoolSettings")]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings> CustomerPrintPoolSettings
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings> CustomerPrintPoolSettings
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings>("Model.FK_CustomerPrintPoolSettings_PrintPool", "CustomerPrintPoolSettings");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings>("Model.FK_CustomerPrintPoolSettings_PrintPool", "CustomerPrintPoolSettings");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings>("Model.FK_CustomerPrintPoolSettings_PrintPool", "CustomerPrintPoolSettings", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.CustomerPrintPoolSettings>("Model.FK_CustomerPrintPoolSettings_PrintPool", "CustomerPrintPoolSettings", value);
                 }
             }
         }
@@ -110,17 +110,17 @@ namespace Melrania.ReleaseReporting.ReportingData.SqlRepository
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("Model", "FK_Orders_PrintPool", "Orders")]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders> Orders
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders> Orders
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders>("Model.FK_Orders_PrintPool", "Orders");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders>("Model.FK_Orders_PrintPool", "Orders");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders>("Model.FK_Orders_PrintPool", "Orders", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::Melrania.ReleaseReporting.ReportingData.SqlRepository.Orders>("Model.FK_Orders_PrintPool", "Orders", value);
                 }
             }
         }

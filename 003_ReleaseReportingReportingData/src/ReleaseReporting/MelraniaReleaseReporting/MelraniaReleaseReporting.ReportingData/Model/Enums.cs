@@ -21,7 +21,9 @@ namespace Melrania.ReleaseReporting.ReportingData.Model
          
         IsChanged = 4,
 
-        NotChanged = 5
+        NotChanged = 5,
+
+        Downloaded = 6
     }
 
 }
