@@ -7,6 +7,10 @@ using Melrania.ReleaseReporting.Core.Configuration;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using System.Configuration;
+using PrintPool = Melrania.ReleaseReporting.ReportingData.Data.PrintPool;
+using CustomerPrintPoolSettings = Melrania.ReleaseReporting.ReportingData.Data.CustomerPrintPoolSettings;
+using Address = Melrania.ReleaseReporting.ReportingData.Data.Address;
+using OrderItems = Melrania.ReleaseReporting.ReportingData.Data.OrderItems;
 
 namespace Melrania.ReleaseReporting.ReportingService
 {
@@ -24,12 +28,28 @@ namespace Melrania.ReleaseReporting.ReportingService
 
         public IList<ReportingData.Data.PrintPool> GetPrintPools()
         {
-            return null;
+            IList<ReportingData.Data.PrintPool> printPools;
+
+            using (ReleaseReportingEntities entities = new ReleaseReportingEntities(_connectionString))
+            {
+                _iPrintShopRepository.SetEntityContext(entities);
+                printPools = _iPrintShopRepository.GetPrintPools().ToList();
+            }
+
+            return printPools;
         }
 
         public IList<ReportingData.Data.Order> GetOrders()
         {
-            return null;
+            IList<ReportingData.Data.Order> orders;
+
+            using (ReleaseReportingEntities entities = new ReleaseReportingEntities(_connectionString))
+            {
+                _iPrintShopRepository.SetEntityContext(entities);
+                orders = _iPrintShopRepository.GetOrders().ToList();
+            }
+
+            return orders;
         }
 
         public ReportingData.Data.Order GetOrder(long orderNumber)
@@ -122,12 +142,28 @@ namespace Melrania.ReleaseReporting.ReportingService
 
         public IList<ReportingData.Data.OrderStatus> GetOrderStatus()
         {
-            return null;
+            IList<ReportingData.Data.OrderStatus> orderStatus;
+
+            using (ReleaseReportingEntities entities = new ReleaseReportingEntities(_connectionString))
+            {
+                _iPrintShopRepository.SetEntityContext(entities);
+                orderStatus = _iPrintShopRepository.GetOrderStatus().ToList();
+            }
+
+            return orderStatus;
         }
 
         public IList<ReportingData.Data.AddressType> GetAddressType()
         {
-            return null;
+            IList<ReportingData.Data.AddressType> addressTypes;
+
+            using (ReleaseReportingEntities entities = new ReleaseReportingEntities(_connectionString))
+            {
+                _iPrintShopRepository.SetEntityContext(entities);
+                addressTypes = _iPrintShopRepository.GetAddressType().ToList();
+            }
+
+            return addressTypes;
         }
 
         public IList<ReportingData.Data.Address> GetAddresses(int storeId)
@@ -198,11 +234,11 @@ namespace Melrania.ReleaseReporting.ReportingService
             {
                 _iPrintShopRepository.SetEntityContext(entities);
 
-                orders = _iPrintShopRepository.GetShortOrders().Where(x => x.OrderStatusCode == (int)StatusCodes.New && x.PrintPoolKey == printPoolKey).ToList();
+                orders = _iPrintShopRepository.GetShortOrders().Where(x => x.OrderStatusCode == (int)enOrderStatusType.New && x.PrintPoolKey == printPoolKey).ToList();
 
                 foreach(OrderOut orderOut in orders)
                 {
-                    orderOut.ScriptPath = System.IO.Path.Combine((printPoolPath + orderOut.PrintPoolName) + "\\" + orderOut.OrderNumber.ToString(), orderOut.ScriptName);
+                    orderOut.ScriptPath = System.IO.Path.Combine((printPoolPath + orderOut.PrintPoolName), orderOut.OrderNumber.ToString(), orderOut.ScriptName);
                 }
             }
 
@@ -241,15 +277,15 @@ namespace Melrania.ReleaseReporting.ReportingService
                 {
                     orderstatusOut.StatusCode = order.OrderStatusCode;
 
-                    if(orderstatusOut.StatusCode == (int)StatusCodes.Processing)
+                    if(orderstatusOut.StatusCode == (int)enOrderStatusType.Processing)
                     {
                         orderstatusOut.LastUpdated = order.ProcessingDateTime;                      
                     }
-                    else if(orderstatusOut.StatusCode == (int)StatusCodes.Printed)
+                    else if(orderstatusOut.StatusCode == (int)enOrderStatusType.Printed)
                     {
                         orderstatusOut.LastUpdated = order.PrintedDateTime;    
                     }
-                    else if(orderstatusOut.StatusCode == (int)StatusCodes.Fulfilled)
+                    else if(orderstatusOut.StatusCode == (int)enOrderStatusType.Sent)
                     {
                         orderstatusOut.LastUpdated = order.SentDateTime;    
                     }
@@ -291,7 +327,7 @@ namespace Melrania.ReleaseReporting.ReportingService
 
                 if (user != null)
                 {
-                    SaveOrderStatus(orderNumber, (int)StatusCodes.Fulfilled, "", user.Name);
+                    SaveOrderStatus(orderNumber, (int)enOrderStatusType.Sent, "", user.Name);
                 }
             }
         }

@@ -228,20 +228,20 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     screenDigitalSignagePublication.ScreenId = screenOut.Id;
                     screenDigitalSignagePublication.Removed = false;
                     _iSqlDigitalSignageRepository.SaveScreenDigitalSignagePublication(screenDigitalSignagePublication);
-                    string destinationPath = Path.Combine(rootPath, screenOut.StoreID.ToString() + "\\" + screenOut.Id.ToString() + "\\" + currentDirectoryName);
+                    string destinationPath = Path.Combine(rootPath, screenOut.StoreID.ToString(), screenOut.Id.ToString(), currentDirectoryName);
                     string sourcePath = Path.Combine(rootPath, imageName);
                     if (!Directory.Exists(destinationPath))
                     {
                         Directory.CreateDirectory(destinationPath);
                     }
-                    if (!File.Exists(destinationPath + "\\" + imageName))
+                    if (!File.Exists(Path.Combine(destinationPath, imageName)))
                     {
-                        File.Copy(sourcePath, destinationPath + "\\" + imageName);
+                        File.Copy(sourcePath, Path.Combine(destinationPath, imageName));
                     }
                 }
                 try
                 {
-                    File.Delete(rootPath + "\\" + imageName);
+                    File.Delete(Path.Combine(rootPath, imageName));
                 }
                 catch(Exception)
                 {
@@ -320,9 +320,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                             //If it is not, verify if the image is in removedPath
                             //If it is not, get the image from another screen that posses it, this means the image is in removedDirectory or in rootPath
 
-                            string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + screenOutItem.Id.ToString() + "\\" + currentDirectoryName + "\\" + digitalSignagePublication.ImageName);
-                            string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + screenOutItem.Id.ToString() + "\\" + digitalSignagePublication.ImageName);
-                            string removedFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + screenOutItem.Id.ToString() + "\\" + removedDirectoryName + "\\" + digitalSignagePublication.ImageName);
+                            string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
+                            string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), digitalSignagePublication.ImageName);
+                            string removedFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
                             if (!File.Exists(currentFilePath) && !File.Exists(currentPath))
                             {
                                 if (File.Exists(removedFilePath))
@@ -335,19 +335,19 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     bool hasCopy = false;
                                     if (anotherScreenDigitalSignagePublication != null)
                                     {
-                                        string copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + anotherScreenDigitalSignagePublication.ScreenId.ToString() + "\\" + currentDirectoryName + "\\" + digitalSignagePublication.ImageName);
+                                        string copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath))
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
                                             hasCopy = true;
                                         }
-                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + anotherScreenDigitalSignagePublication.ScreenId.ToString() + "\\" + digitalSignagePublication.ImageName);
+                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath) && !hasCopy)
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
                                             hasCopy = true;
                                         }
-                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + anotherScreenDigitalSignagePublication.ScreenId.ToString() + "\\" + removedDirectoryName + "\\" + digitalSignagePublication.ImageName);
+                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath) && !hasCopy)
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
@@ -364,8 +364,8 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         }
                         else if (screenOutItem.Removed)
                         {
-                            string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + screenOutItem.Id.ToString() + "\\" + currentDirectoryName + "\\" + digitalSignagePublication.ImageName);
-                            string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString() + "\\" + screenOutItem.Id.ToString() + "\\" + digitalSignagePublication.ImageName);
+                            string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
+                            string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), digitalSignagePublication.ImageName);
                             if (File.Exists(currentPath) && (!File.Exists(currentFilePath)))
                             {
                                 File.Move(currentPath, currentFilePath);
@@ -389,9 +389,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     _iSqlDigitalSignageRepository.SaveDigitalSignagePublication(digitalSignagePublication);
                     try
                     {
-                        if (File.Exists(rootPath + "\\" + digitalSignagePublication.ImageName))
+                        if (File.Exists(Path.Combine(rootPath, digitalSignagePublication.ImageName)))
                         {
-                            File.Delete(rootPath + "\\" + digitalSignagePublication.ImageName);
+                            File.Delete(Path.Combine(rootPath, digitalSignagePublication.ImageName));
                         }
                     }
                     catch (Exception)

@@ -6,14 +6,15 @@ using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 using Melrania.ReleaseReporting.Core;
 using System.Linq;
 using System.IO;
+using Category = Melrania.ReleaseReporting.ReportingData.Data.Category;
+using DownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.DownloadRelease;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using CleanUpData = Melrania.ReleaseReporting.ReportingData.Data.CleanUpData;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {
-    public class ReleaseReportingService : IReleaseReportingService
+    public partial class ReleaseReportingService : IReleaseReportingService
     {
-        public ISqlDataAccess _sqlDataAccess;
-        private string _connectionString;
-
         /// <summary>
         /// Get Downloads 
         /// </summary>
@@ -330,7 +331,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     string zipFile = string.Empty;
                                     if (zipContents.IsRemoved == false)
                                     {
-                                        zipFile = ftpContentPath + @"\" + zipPath + @"\" + zip.Name;
+                                        zipFile = Path.Combine(ftpContentPath, zipPath, zip.Name);
                                         using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                         {
                                             string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
@@ -343,7 +344,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     }
                                     else
                                     {
-                                        zipFile = ftpContentPath + @"\" + zipPath + @"\" + zip.Name;
+                                        zipFile = Path.Combine(ftpContentPath, zipPath, zip.Name);
                                         using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                         {
 
@@ -368,7 +369,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                 else if (zipContents.ChangedStatus == ZipFileContentsStatus.TextReleaseFile)
                                 {
                                     //unpublish selected content
-                                    string zipFile = ftpContentPath + @"\" + zipPath + @"\" + zip.Name;
+                                    string zipFile = Path.Combine(ftpContentPath, zipPath, zip.Name);
                                     using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                     {
                                         string removesqlreleasefile = zipContents.AdFileId.ToString() + ".sql";
@@ -389,7 +390,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     string zipFile = string.Empty;
                                     if (zipFileContents != null)
                                     {
-                                        zipFile = ftpContentPath + @"\" + zipPath + @"\" + zip.Name;
+                                        zipFile = Path.Combine(ftpContentPath, zipPath, zip.Name);
                                         using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                         {
                                             string removesqlreleasefile = zipContents.AdFileId.ToString() + ".sql";
@@ -405,7 +406,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     }
                                     else if (zipContents.IsRemoved == false)
                                     {
-                                        zipFile = ftpContentPath + @"\" + zipPath + @"\" + zip.Name;
+                                        zipFile = Path.Combine(ftpContentPath, zipPath, zip.Name);
                                         using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                         {
 

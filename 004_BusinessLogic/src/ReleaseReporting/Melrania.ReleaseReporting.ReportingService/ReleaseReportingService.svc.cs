@@ -5,6 +5,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
+using DownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.DownloadRelease;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using Logg = Melrania.ReleaseReporting.ReportingData.Data.Logg;
+using Server = Melrania.ReleaseReporting.ReportingData.Data.Server;
+using TempMachine = Melrania.ReleaseReporting.ReportingData.Data.TempMachine;
 
 #endregion
 

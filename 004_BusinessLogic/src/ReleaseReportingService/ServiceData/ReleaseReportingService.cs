@@ -4,9 +4,10 @@ using System.Configuration;
 using System.Linq;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
-using Melrania.ReleaseReporting.ReportingData.Messages;
 using Melrania.ReleaseReporting.ReportingData;
 using Melrania.ReleaseReporting.Core;
+using DownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.DownloadRelease;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
-using Melrania.ReleaseReporting.Core.Enum;
 using System.Data;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using Melrania.ReleaseReporting.Core;
-using Melrania.ReleaseReporting.Core.ExtensionMethod;
 using System.Text;
 using System.Collections;
 using System.Configuration;
@@ -104,7 +102,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
                         if (zipFile != null)
                         {
-                            string completeZipPath = path + "\\" + zipFile.Path + "\\" + zipFile.Name;
+                            string completeZipPath = Path.Combine(path, zipFile.Path, zipFile.Name);
 
                             try
                             {

@@ -8,6 +8,15 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Melrania.ReleaseReporting.Core;
+using ReportsLive = Melrania.ReleaseReporting.ReportingData.Data.ReportsLive;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using EasyDisplayPrinterAndTray = Melrania.ReleaseReporting.ReportingData.Data.EasyDisplayPrinterAndTray;
+using Setting = Melrania.ReleaseReporting.ReportingData.Data.Setting;
+using DownloadSettingDetails = Melrania.ReleaseReporting.ReportingData.Model.DownloadSettingDetails;
+using DownloadSetting = Melrania.ReleaseReporting.ReportingData.Model.DownloadSetting;
+using FormatStatistics = Melrania.ReleaseReporting.ReportingData.Model.FormatStatistics;
+using Statistics = Melrania.ReleaseReporting.ReportingData.Model.Statistics;
+using AdFileStatistics = Melrania.ReleaseReporting.ReportingData.Model.AdFileStatistics;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {
@@ -355,7 +364,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             using (var context = new ReleaseReportingEntities(_connectionString))
             {
                 _sqlDataAccess.SetEntityContext(context);
-                _sqlDataAccess.SaveReportsLive(reportsLive);
+                _sqlDataAccess.DeleteReportsLive(reportsLive);
             }
         }
         #endregion

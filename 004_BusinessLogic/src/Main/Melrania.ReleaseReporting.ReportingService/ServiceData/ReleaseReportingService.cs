@@ -1,16 +1,19 @@
 using Melrania.ReleaseReporting.ReportingData.Data;
-using Melrania.ReleaseReporting.ReportingData.Data.DataServices;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using Melrania.ReleaseReporting.Core.Utilities;
 using System.Data;
 using System.IO;   
 using System.Data.SqlClient;
 using Melrania.ReleaseReporting.ReportingData;
+using Category = Melrania.ReleaseReporting.ReportingData.Data.Category;
+using DownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.DownloadRelease;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using TempMachine = Melrania.ReleaseReporting.ReportingData.Data.TempMachine;
+using Setting = Melrania.ReleaseReporting.ReportingData.Data.Setting;
 
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData

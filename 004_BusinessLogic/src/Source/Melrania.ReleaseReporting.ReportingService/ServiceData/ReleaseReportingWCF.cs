@@ -6,6 +6,12 @@ using Melrania.ReleaseReporting.ReportingData;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 using System.Linq;
+using Category = Melrania.ReleaseReporting.ReportingData.Data.Category;
+using DownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.DownloadRelease;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using QueuedDownloadRelease = Melrania.ReleaseReporting.ReportingData.Data.QueuedDownloadRelease;
+using ServerCategory = Melrania.ReleaseReporting.ReportingData.Data.ServerCategory;
+using Server = Melrania.ReleaseReporting.ReportingData.Data.Server;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {

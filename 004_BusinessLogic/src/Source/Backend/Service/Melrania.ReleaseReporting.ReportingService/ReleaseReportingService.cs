@@ -6,6 +6,10 @@ using System.Text;
 using Melrania.ReleaseReporting.ReportingData.Data;
 using Melrania.ReleaseReporting.ReportingData.Model;
 using Melrania.ReleaseReporting.ReportingData.SqlRepository;
+using ZipFile = Melrania.ReleaseReporting.ReportingData.Data.ZipFile;
+using Setting = Melrania.ReleaseReporting.ReportingData.Data.Setting;
+using DownloadSettingDetails = Melrania.ReleaseReporting.ReportingData.Model.DownloadSettingDetails;
+using DownloadSetting = Melrania.ReleaseReporting.ReportingData.Model.DownloadSetting;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {

@@ -7,6 +7,9 @@ using Melrania.ReleaseReporting.ReportingData.SqlRepository;
 using System.Text;
 using System.Collections.Generic;
 using System.Data;
+using DownloadSettingDetails = Melrania.ReleaseReporting.ReportingData.Model.DownloadSettingDetails;
+using DownloadSetting = Melrania.ReleaseReporting.ReportingData.Model.DownloadSetting;
+using StoreInformation = Melrania.ReleaseReporting.ReportingData.Model.StoreInformation;
 
 namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 {
