@@ -519,7 +519,7 @@ namespace Melrania.CaldeVan
         private string GetUploadSaveFilePath(Guid fileId)
         {
             string path = ConfigurationManager.AppSettings.Get("SavePath");
-            return string.Format("{0}\\{1}.sql", path, fileId.ToString());
+            return Path.Combine(path, fileId.ToString() + ".sql");
         }
 
         private string GetImagePath(string clientName, Guid scriptGuid, bool webPath)

@@ -278,7 +278,7 @@ namespace Melrania.CaldeVan
             return true;
         }
 
-        public static ImageHeaderInfo GetDiscFilesImageHeaderInfo(System.Collections.Generic.IEnumerable<FileInfo> files)
+        public static ImageHeaderInfo GetDiscFilesImageHeaderInfo(System.Collections.Generic.IEnumerable<System.IO.FileInfo> files)
         {
             ImageHeaderInfo headerInfo = new ImageHeaderInfo();
             headerInfo.ImageCount = files.Count();

@@ -1,0 +1,7 @@
+namespace Melrania.CaldeVan
+{
+    public enum LoggDirection
+    {
+        ServerToEd8 = 2
+    }
+}
