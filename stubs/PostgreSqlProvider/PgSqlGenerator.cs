@@ -114,8 +114,6 @@ namespace PostgreSqlProvider
 
         static string TableRef(EntitySetBase set)
         {
-            var entitySet = set as EntitySet;
-            if (entitySet != null && entitySet.DefiningQuery != null) return "(" + entitySet.DefiningQuery + ")";
             return (string.IsNullOrEmpty(set.Schema) ? "" : Q(set.Schema) + ".") + Q(set.Table ?? set.Name);
         }
 
