@@ -83,6 +83,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 						OrderStatus = o.OrderStatus.Name,
 						OrderStatusCode = o.OrderStatus.Code,
 						PrintedDateTime = o.PrintedDateTime.Value,
+						ProcessingDateTime = o.ProcessingDateTime,
 						PrintPoolId = o.PrintPool.Id,
 						PrintPoolKey = o.PrintPool.PrintPoolKey,
 						PrintPoolName = o.PrintPool.Name,

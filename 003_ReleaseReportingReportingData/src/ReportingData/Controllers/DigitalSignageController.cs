@@ -138,7 +138,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 
         public void DeleteDigitalSignagePublication(Data.DigitalSignagePublication digitalSignagePublication)
         {
-            var screenContext = _installationReportingEntities.DigitalSignagePublications.Where(ds => ds.Id == digitalSignagePublication.Id).FirstOrDefault();
+            var screenContext = _installationReportingEntities.DigitalSignagePublications.Where(ds => ds.SignDigitalPublicationId == digitalSignagePublication.SignDigitalPublicationId).FirstOrDefault();
             if (screenContext != null)
             {
                 _installationReportingEntities.DeleteObject(screenContext);

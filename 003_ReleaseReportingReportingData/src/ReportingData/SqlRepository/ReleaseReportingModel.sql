@@ -588,8 +588,8 @@ ALTER TABLE "ReportsLive" ADD CONSTRAINT "FK_ReportsLive_Clients" FOREIGN KEY ("
 ALTER TABLE "ReportsLive" ADD CONSTRAINT "FK_ReportsLive_ZipFile" FOREIGN KEY ("ZipId") REFERENCES "ZipFile" ("Id");
 ALTER TABLE "Reports" ADD CONSTRAINT "FK_Reports_InstallationStatus" FOREIGN KEY ("StatusId") REFERENCES "InstallationStatus" ("Id");
 ALTER TABLE "Reports" ADD CONSTRAINT "FK_Reports_Updates" FOREIGN KEY ("UpdateId") REFERENCES "Updates" ("Id");
-ALTER TABLE "ScreensDigitalSignagePublications" ADD CONSTRAINT "FK_ScreensDigitalSignagePublication_DigitalSignagePublication" FOREIGN KEY ("DigitalSignagePublicationId") REFERENCES "DigitalSignagePublications" ("Id");
-ALTER TABLE "ScreensDigitalSignagePublications" ADD CONSTRAINT "FK_ScreensDigitalSignagePublication_Screens" FOREIGN KEY ("ScreenId") REFERENCES "Screens" ("Id");
+ALTER TABLE "ScreensDigitalSignagePublications" ADD CONSTRAINT "FK_ScreensDigitalSignagePublication_DigitalSignagePublication" FOREIGN KEY ("DigitalSignagePublicationId") REFERENCES "DigitalSignagePublications" ("Id") ON DELETE CASCADE;
+ALTER TABLE "ScreensDigitalSignagePublications" ADD CONSTRAINT "FK_ScreensDigitalSignagePublication_Screens" FOREIGN KEY ("ScreenId") REFERENCES "Screens" ("Id") ON DELETE CASCADE;
 ALTER TABLE "Screens" ADD CONSTRAINT "FK_Screens_Stores" FOREIGN KEY ("StoreId") REFERENCES "Stores" ("Id");
 ALTER TABLE "Server_Category" ADD CONSTRAINT "FK_Server_Category_Category" FOREIGN KEY ("CategoryId") REFERENCES "Category" ("Id");
 ALTER TABLE "Server_Category" ADD CONSTRAINT "FK_Server_Category_Server" FOREIGN KEY ("ServerId") REFERENCES "Server" ("Id");

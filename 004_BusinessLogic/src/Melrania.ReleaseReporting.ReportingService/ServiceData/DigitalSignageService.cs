@@ -160,7 +160,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         foreach (var screen in listScreenDigitalSignagePublication.Where(x => x.DigitalSignagePublicationsId == digitalSignagePublication.Id).ToList())
                         {
                             ScreenOut listScreenOutItem = new ScreenOut();
-                            listScreenOutItem.Id = screen.Id;
+                            listScreenOutItem.Id = screen.ScreenId;
                             listScreenOutItem.Name = screen.ScreenName;
                             listScreenOutItem.StoreId = screen.StoreId;
                             listScreenOutItem.Selected = true;
