@@ -158,8 +158,8 @@ namespace Melrania.ReleaseReporting.Tests.Clients
         {
             string zip = Database.Unique("Zip") + ".zip";
             int downloadGroup = Seed.Insert("DownloadGroups", "Name,Description", Database.Unique("Dg"), "d");
-            int download = Seed.Insert("Downloads", "Name,Prerequisite,Enabled,Priority,IsAdfileTool,OverrideActiveForDownload,IsAutoSync", Database.Unique("Dl"), false, true, 1, false, false, false);
-            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId", zip, "/zips", true, 1);
+            int download = Seed.Insert("Downloads", "Name,Prerequisite,Enabled,Priority,IsAdfileTool,OverrideActiveForDownload,IsAutoSync,CategoryId", Database.Unique("Dl"), false, true, 1, false, false, false, Seed.Category.Value);
+            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId,CategoryId", zip, "/zips", true, 1, Seed.Category.Value);
             int other = Seed.Insert("Clients", "Name,IsServer,StoreId", Database.Unique("Other"), true, Seed.Insert("Stores", "Name,ActiveForDownload,IsProfileChange", Database.Unique("Other"), true, false));
             Seed.Insert("DownloadRelease", "ClientId,DownloadId,ZipFileId,Priority,IsCheck,IsDownloaded", other, download, zipId, 3, true, true);
             Seed.Insert("DownloadGroups_Download", "DownloadGroupId,DownloadId", downloadGroup, download);

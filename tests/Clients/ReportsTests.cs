@@ -54,7 +54,7 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             string store = Database.Unique("Store"), client = Database.Unique("Srv");
             Seed.StoreWithServerAndClient(service, store, client, "", null, "1");
             int clientId = Seed.ClientId(client);
-            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId", Database.Unique("Zip"), "/zips", true, 1);
+            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId,CategoryId", Database.Unique("Zip"), "/zips", true, 1, Seed.Category.Value);
             string error = "Download failed: ftp://ftp2.files.example/zips/" + zipId + ".zip";
             var live = new ReportsLive { ClientID = clientId, ZipId = zipId, ErrorMSG = error, FirstError = new DateTime(2026, 3, 1), DateStamp = new DateTime(2026, 3, 1) };
             business.SaveReportsLive(live);
@@ -77,7 +77,7 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             business.SaveLogg("went wrong", "Install", new DateTime(2026, 3, 1, 12, 0, 0), 2, computer);
             Assert.Equal(1L, Database.Scalar("SELECT count(*) FROM \"Logg\" WHERE \"Client\" = @p0 AND \"Message\" = 'went wrong' AND \"Method\" = 'Install' AND \"Level\" = 2 AND \"Date\" = '2026-03-01 12:00'", computer));
 
-            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId", Database.Unique("Zip"), "/zips", true, 1);
+            int zipId = Seed.Insert("ZipFile", "Zip,Path,IsCheck,ServerId,CategoryId", Database.Unique("Zip"), "/zips", true, 1, Seed.Category.Value);
             business.SaveZipLogg(new ZipLog { ZipId = zipId, LastChanged = new DateTime(2026, 3, 1, 13, 0, 0) });
             Assert.Equal(1L, Database.Scalar("SELECT count(*) FROM \"ZipLogg\" WHERE \"ZipId\" = @p0 AND \"LastChanged\" = '2026-03-01 13:00'", zipId));
         }

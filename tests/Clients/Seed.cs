@@ -16,6 +16,9 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             return Database.Id("INSERT INTO \"" + table + "\" (" + names + ") VALUES (" + args + ") RETURNING \"Id\"", values);
         }
 
+        /// <summary>A category for seeded zips and downloads, which the program's lists always read.</summary>
+        public static readonly Lazy<int> Category = new Lazy<int>(() => Insert("Category", "Name", Database.Unique("Cat")));
+
         public static int StoreId(string storeName)
         {
             return Database.Id("SELECT \"Id\" FROM \"Stores\" WHERE \"Name\" = @p0", storeName);

@@ -131,6 +131,7 @@ namespace Melrania.ReleaseReporting.Tests.Releases
             int release = Seed.Release(Seed.Client(Database.Unique("pc")), download, Seed.Zip(Database.Unique("z") + ".zip", "d/", category));
 
             Assert.Contains(service.GetDownloads(true), x => x.Id == download);
+            Assert.DoesNotContain(service.GetDownloads(false), x => x.Id == download);
             Assert.Equal(name, service.GetShortDownloads().Single(x => x.Id == download).Name);
             var read = service.GetDownload(download);
             Assert.Equal(new object[] { name, category, "ED8", 1, true }, new object[] { read.Name, read.CategoryId, read.CreatedByUserName, read.DownloadType, read.IsEnable });

@@ -39,6 +39,8 @@ namespace Melrania.ReleaseReporting.Tests.Releases
             var found = service.GetZipFile(name + ".ZIP", "CAMP/", category);
             Assert.Equal(new object[] { zip.Id, "H2", "camp/" + name + ".zip", "ED8" }, new object[] { found.Id, found.HashCode, found.PathWithName, found.CreatedByUserName });
             Assert.Equal(zip.Id, service.GetZipFile(category, name + ".zip").Id);
+            Assert.Equal(category, service.GetZipFiles().Single(x => x.Id == zip.Id).CategoryId);
+            Assert.Equal(name + ".zip", service.GetShortZips().Single(x => x.Id == zip.Id).Name);
             Assert.Null(service.GetZipFile(name + ".zip", "other/", category));
             Assert.Equal(new[] { name + ".zip", "camp/" }, new[] { service.GetShortZip(zip.Id).Name, service.GetShortZip(zip.Id).Path });
 

@@ -19,6 +19,8 @@ namespace Melrania.ReleaseReporting.Tests.Shop
         {
             // Mono's WCF leaves a completed TransactionScope on the thread that opens the host, so the host gets a thread of its own
             Exception failure = null;
+            // under Mono, the first Entity Framework start inside a hosted call leaves the test process's configuration unreadable
+            Assert.False(new MELRANIAManagerandED8().IsClientExists(Database.Unique("nobody")));
             var thread = new Thread(() => { try { HostAndCall(); } catch (Exception ex) { failure = ex; } });
             thread.Start();
             thread.Join();
