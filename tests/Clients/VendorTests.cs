@@ -24,6 +24,11 @@ namespace Melrania.ReleaseReporting.Tests.Clients
 
             var found = service.GetVendorProfileCategory(client).Single(c => c.VendorId == vendorId);
             Assert.Equal(new object[] { category, vendor, true }, new object[] { found.CategoryId, found.Name, found.IsVendorCategory });
+            // a profile of the vendor has its category under the vendor's category
+            Seed.Insert("Profiles", "Name,VendorId", "Kiosk", vendorId);
+            int profileCategory = Seed.Insert("Category", "Name,ParentId", "Kiosk", category);
+            found = service.GetVendorProfileCategory(client).Single(c => c.CategoryId == profileCategory);
+            Assert.Equal(new object[] { vendorId, vendor + " / Kiosk", false }, new object[] { found.VendorId, found.Name, found.IsVendorCategory });
             service.SetVendorCategory(client, category, true);
             Assert.Equal(1L, Database.Scalar("SELECT count(*) FROM \"Clients\" WHERE \"Name\" = @p0 AND \"CategoryId\" = @p1 AND \"IsVendorCategory\"", client, category));
         }

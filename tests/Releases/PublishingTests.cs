@@ -77,26 +77,23 @@ namespace Melrania.ReleaseReporting.Tests.Releases
 
             string zipPath = Path.Combine(ConfigurationManager.AppSettings["FtpRootPath"], client, zipName);
             using (var archive = Ionic.Zip.ZipFile.Read(zipPath))
-                Assert.Contains(archive.EntryFileNames, x => x.EndsWith(ad + ".sql"));
+                Assert.Equal(new[] { ad + ".sql" }, archive.EntryFileNames);
             Assert.Equal(false, Database.Scalar("SELECT \"IsRemoved\" FROM \"ZipFileContents\" WHERE \"ZipId\" = @p0 AND \"AdFileId\" = @p1", zip, ad));
             Assert.Equal(1L, Database.Scalar("SELECT count(*) FROM \"CleanUpData\" WHERE \"ZipId\" = @p0 AND \"CampaignId\" = @p1", zip, ad));
 
-            // unpublishing takes the script out of the archive root (where the zip tooling writes it; a publish as above adds it
-            // under its SavePath folder), adds the uploaded file and marks the content removed
-            int made = Seed.Zip(client + "made.zip", client + "/", category);
-            string madePath = Path.Combine(ConfigurationManager.AppSettings["FtpRootPath"], client, client + "made.zip");
-            using (var archive = new Ionic.Zip.ZipFile())
-            {
-                archive.AddEntry(ad + ".sql", "select 0;");
-                archive.Save(madePath);
-            }
-            content.ZipId = made;
+            // unpublishing replaces the script in the same zip by the uploaded one and marks the content removed
+            ed8.UploadFile(new FileInfo { id = ad, ClientName = client, fileStrem = new MemoryStream(Encoding.UTF8.GetBytes("select 0;")) });
             content.ChangedStatus = ZipFileContentsStatus.TextReleaseFile;
-            download.DownloadRelease.ListZip[0] = new ZipFile { Id = made, Name = client + "made.zip", ZipFileContents = new List<ZipFileContent> { content } };
             ed8.SaveDownload(download, DownloadStatus.DownloadDetailsExists, client);
-            using (var archive = Ionic.Zip.ZipFile.Read(madePath))
-                Assert.Equal(new[] { ad + ".sql" }, archive.EntryFileNames.Select(Path.GetFileName));
-            Assert.Equal(true, Database.Scalar("SELECT \"IsRemoved\" FROM \"ZipFileContents\" WHERE \"ZipId\" = @p0 AND \"AdFileId\" = @p1", made, ad));
+            using (var archive = Ionic.Zip.ZipFile.Read(zipPath))
+                Assert.Equal("select 0;", new StreamReader(Assert.Single(archive.Entries, x => x.FileName == ad + ".sql").OpenReader()).ReadToEnd());
+            Assert.Equal(true, Database.Scalar("SELECT \"IsRemoved\" FROM \"ZipFileContents\" WHERE \"ZipId\" = @p0 AND \"AdFileId\" = @p1", zip, ad));
+
+            // removing the content takes its script out of the zip and its row
+            ed8.DeleteZipContent((int)Database.Scalar("SELECT \"Id\" FROM \"ZipFileContents\" WHERE \"ZipId\" = @p0 AND \"AdFileId\" = @p1", zip, ad));
+            using (var archive = Ionic.Zip.ZipFile.Read(zipPath))
+                Assert.Empty(archive.EntryFileNames);
+            Assert.Equal(0L, Database.Scalar("SELECT count(*) FROM \"ZipFileContents\" WHERE \"ZipId\" = @p0", zip));
         }
 
         [Fact]

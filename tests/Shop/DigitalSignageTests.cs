@@ -14,15 +14,6 @@ namespace Melrania.ReleaseReporting.Tests.Shop
         readonly MELRANIAManagerandED8 service = new MELRANIAManagerandED8();
         readonly DigitalSignageService signage = new DigitalSignageService();
 
-        /// <summary>The signage folders are settings of the site (type 3); the first run here gives them values under /var/tmp/melrania.</summary>
-        static DigitalSignageTests()
-        {
-            foreach (var setting in new[] { new[] { "DigitalSignageRootPath", "/var/tmp/melrania/signage" }, new[] { "CurrentDirectoryName", "current" }, new[] { "RemovedDirectoryName", "removed" } })
-            {
-                Database.Scalar("INSERT INTO \"Setting\" (\"Name\", \"Value\", \"SettingTypeId\") SELECT @p0, @p1, 3 WHERE NOT EXISTS (SELECT 1 FROM \"Setting\" WHERE lower(\"Name\") = lower(@p0))", setting[0], setting[1]);
-            }
-        }
-
         Screen Screen(string name, int storeId)
         {
             var screen = new Screen { Name = name, StoreId = storeId };
@@ -38,6 +29,7 @@ namespace Melrania.ReleaseReporting.Tests.Shop
             ShopData.Client(name, storeId);
             Screen door = Screen("door", storeId), till = Screen("till", storeId);
             string root = signage.GetDigitalSignageRootPath(), current = signage.GetDigitalSignageCurrentDirectoryName();
+            Assert.Equal(new[] { "/var/tmp/melrania/signage", "current" }, new[] { root, current });
             service.UploadDigitalSignageImage(new CaldeVan.FileInfo { FileName = name + ".png", ClientName = name, fileStrem = new MemoryStream(new byte[] { 1, 2, 3 }) });
             Assert.True(File.Exists(Path.Combine(root, name + ".png")));
 
@@ -56,18 +48,25 @@ namespace Melrania.ReleaseReporting.Tests.Shop
             var publication = Assert.Single(service.GetDigitalSignagePublications(name, new List<Guid> { id, Guid.NewGuid() }).ListDigitalSignagePublicationOut);
             Assert.Equal(new object[] { "Spring", new DateTime(2024, 4, 30), TimeSpan.FromHours(8), "1,2,3,4,5" },
                 new object[] { publication.Name, publication.DigitalSignagePublicationSettingsOut.EndDate, publication.DigitalSignagePublicationSettingsOut.StartTime, publication.DigitalSignagePublicationSettingsOut.WeekDays });
-            Assert.Equal(new[] { door.Id, till.Id }, publication.ListScreenOut.Select(s => s.Id).OrderBy(s => s));
+            Assert.Equal(new[] { door.Id + ":" + name, till.Id + ":" + name }, publication.ListScreenOut.Select(s => s.Id + ":" + s.StoreID).OrderBy(s => s));
 
-            // the till is taken off and the publication renamed
-            var update = new DigitalSignagePublicationOut { Name = "Spring sale", SignDigitalPublicationId = id, DigitalSignagePublicationSettingsOut = publication.DigitalSignagePublicationSettingsOut };
-            update.ListScreenOut = screens.Select(s => new ScreenOut { Id = s.Id, StoreID = s.StoreID, Selected = s.Id == door.Id, Removed = s.Id == till.Id }).ToList();
-            service.UpdateDigitalSginagePublication(name, update);
-            Assert.Equal(new[] { door.Id }, service.GetPublicationScreens(name, id).Select(s => s.Id));
+            // the editor sends the screens back: the till taken off, a new window screen added, the publication renamed
+            Screen window = Screen("window", storeId);
+            publication.Name = "Spring sale";
+            var taken = publication.ListScreenOut.Single(s => s.Id == till.Id);
+            taken.Selected = false;
+            taken.Removed = true;
+            publication.ListScreenOut.Add(service.GetStoreScreens(name).Single(s => s.Id == window.Id));
+            publication.ListScreenOut.Last().Selected = true;
+            service.UpdateDigitalSginagePublication(name, publication);
+            Assert.Equal(new[] { door.Id, window.Id }, service.GetPublicationScreens(name, id).Select(s => s.Id).OrderBy(s => s));
+            Assert.True(File.Exists(Path.Combine(root, name, window.Id.ToString(), current, name + ".png")));
+            Assert.Equal(new[] { door.Id, window.Id }, service.GetDigitalSignagePublications(name, new List<Guid> { id }).ListDigitalSignagePublicationOut.Single().ListScreenOut.Select(s => s.Id).OrderBy(s => s));
             Assert.Equal("Spring sale", Database.Scalar("SELECT \"Name\" FROM \"DigitalSignagePublications\" WHERE \"SignDigitalPublicationId\" = @p0", id));
 
             service.DeleteDigitalSign(name, id);
             Assert.False(service.PublicationExists(name, id));
-            Assert.Equal(0L, Database.Scalar("SELECT count(*) FROM \"ScreensDigitalSignagePublications\" WHERE \"ScreenId\" IN (@p0, @p1)", door.Id, till.Id));
+            Assert.Equal(0L, Database.Scalar("SELECT count(*) FROM \"ScreensDigitalSignagePublications\" WHERE \"ScreenId\" IN (@p0, @p1, @p2)", door.Id, till.Id, window.Id));
         }
 
         [Fact]

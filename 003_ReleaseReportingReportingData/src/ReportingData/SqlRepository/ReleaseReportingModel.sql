@@ -642,3 +642,4 @@ INSERT INTO "ServerCategory" ("Id", "Code", "Value") VALUES (1, 1, 'Primary'), (
 ALTER TABLE "ServerCategory" ALTER COLUMN "Id" RESTART WITH 4;
 INSERT INTO "Status" ("Id") VALUES (0), (1);
 ALTER TABLE "Status" ALTER COLUMN "Id" RESTART WITH 2;
+INSERT INTO "Setting" ("Name", "Value", "SettingTypeId") VALUES ('DigitalSignageRootPath', '/var/tmp/melrania/signage', 3), ('CurrentDirectoryName', 'current', 3), ('RemovedDirectoryName', 'removed', 3);

@@ -157,12 +157,13 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         digitalSignagePublicationSettingsOut.StartTime = digitalSignagePublication.StartTime;
                         digitalSignagePublicationSettingsOut.EndTime = digitalSignagePublication.EndTime;
                         digitalSignagePublicationSettingsOut.WeekDays = digitalSignagePublication.WeekDays;
-                        foreach (var screen in listScreenDigitalSignagePublication.Where(x => x.DigitalSignagePublicationsId == digitalSignagePublication.Id).ToList())
+                        foreach (var screen in listScreenDigitalSignagePublication.Where(x => x.DigitalSignagePublicationsId == digitalSignagePublication.Id && x.Removed == false).ToList())
                         {
                             ScreenOut listScreenOutItem = new ScreenOut();
                             listScreenOutItem.Id = screen.ScreenId;
                             listScreenOutItem.Name = screen.ScreenName;
                             listScreenOutItem.StoreId = screen.StoreId;
+                            listScreenOutItem.StoreID = screen.StoreID;
                             listScreenOutItem.Selected = true;
                             listScreenOut.Add(listScreenOutItem);
                         }
@@ -323,6 +324,10 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                             string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
                             string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), digitalSignagePublication.ImageName);
                             string removedFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
+                            if (!Directory.Exists(Path.GetDirectoryName(currentFilePath)))
+                            {
+                                Directory.CreateDirectory(Path.GetDirectoryName(currentFilePath));
+                            }
                             if (!File.Exists(currentFilePath) && !File.Exists(currentPath))
                             {
                                 if (File.Exists(removedFilePath))

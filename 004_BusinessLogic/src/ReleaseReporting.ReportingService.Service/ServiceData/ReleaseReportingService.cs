@@ -335,7 +335,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                         using (Ionic.Zip.ZipFile newzip = new Ionic.Zip.ZipFile(zipFile))
                                         {
                                             string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
-                                            newzip.AddFile(sqlreleasefile);
+                                            newzip.AddFile(sqlreleasefile, "");
                                             newzip.Save(zipFile);
 
                                         }
@@ -351,7 +351,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                             string removesqlreleasefile = zipContents.AdFileId.ToString() + ".sql";
                                             newzip.RemoveEntry(removesqlreleasefile);
                                             string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
-                                            newzip.AddFile(sqlreleasefile);
+                                            newzip.AddFile(sqlreleasefile, "");
                                             newzip.Save(zipFile);
                                         }
                                         zipContents.IsRemoved = false;
@@ -375,7 +375,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                         string removesqlreleasefile = zipContents.AdFileId.ToString() + ".sql";
                                         newzip.RemoveEntry(removesqlreleasefile);
                                         string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
-                                        newzip.AddFile(sqlreleasefile);
+                                        newzip.AddFile(sqlreleasefile, "");
                                         newzip.Save(zipFile);
                                         zipContents.IsRemoved = true;
                                     }
@@ -396,7 +396,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                             string removesqlreleasefile = zipContents.AdFileId.ToString() + ".sql";
                                             newzip.RemoveEntry(removesqlreleasefile);
                                             string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
-                                            newzip.AddFile(sqlreleasefile);
+                                            newzip.AddFile(sqlreleasefile, "");
                                             newzip.Save(zipFile);
                                             zipContents.AdFileName = zipContents.AdFileName;
                                         }
@@ -411,7 +411,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                         {
 
                                             string sqlreleasefile = savePath + zipContents.AdFileId.ToString() + ".sql";
-                                            newzip.AddFile(sqlreleasefile);
+                                            newzip.AddFile(sqlreleasefile, "");
                                             newzip.Save(zipFile);
                                             zipContents.AdFileName = zipContents.AdFileName;
                                         }

@@ -52,7 +52,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                             {
                                 if (categoryItem.Name.ToLower().Equals(tempName.ToLower()))
                                 {
-                                    var matchedCategory = dbCategories.Where(c => c.Id == categoryItem.Id).FirstOrDefault();
+                                    var matchedCategory = dbCategories.Where(c => c.Id == categoryItem.ParentId).FirstOrDefault();
                                     if (!string.IsNullOrEmpty(matchedCategory.ParentName) && matchedCategory.ParentName.ToLower().Equals("annonsfabriken"))
                                     {
                                         vendorProfileCategory = new VendorProfileCategory();
