@@ -5,9 +5,6 @@ namespace Melrania.ReleaseReporting.Tests.Releases
     /// <summary>Seed rows for the release tests (tables that have no save operation of their own in these jobs).</summary>
     static class Seed
     {
-        // every zip and download of the program belongs to a category (the projections read its id as int)
-        static readonly Lazy<int> shared = new Lazy<int>(() => Category(Database.Unique("releases")));
-
         public static int Category(string name, int? parentId = null)
         {
             return Database.Id("INSERT INTO \"Category\" (\"Name\", \"ParentId\") VALUES (@p0, @p1) RETURNING \"Id\"", name, parentId);
@@ -28,7 +25,7 @@ namespace Melrania.ReleaseReporting.Tests.Releases
         public static int Zip(string zip, string path, int? categoryId = null, string hash = null)
         {
             return Database.Id("INSERT INTO \"ZipFile\" (\"Zip\", \"Description\", \"Path\", \"IsCheck\", \"ServerId\", \"HashCode\", \"CategoryId\") VALUES (@p0, @p1, @p2, false, 0, @p3, @p4) RETURNING \"Id\"",
-                zip, zip.Replace(".zip", ""), path, hash, categoryId ?? shared.Value);
+                zip, zip.Replace(".zip", ""), path, hash, categoryId ?? Clients.Seed.Category.Value);
         }
 
         public static int Link(int zipId, int serverId, string path = null)
@@ -41,7 +38,7 @@ namespace Melrania.ReleaseReporting.Tests.Releases
         {
             return Database.Id("INSERT INTO \"Downloads\" (\"Name\", \"Prerequisite\", \"Enabled\", \"Priority\", \"IsAdfileTool\", \"OverrideActiveForDownload\", \"IsAutoSync\", \"CategoryId\", \"DownloadTypeId\", \"ScheduleDateFrom\", \"ScheduleDateTo\", \"ScheduleTimeFrom\", \"ScheduleTimeTo\", \"CreatedByUserId\", \"ChangedByUserId\") " +
                 "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, 8, 8) RETURNING \"Id\"",
-                name, prerequisite, enabled, priority, adFileTool, overrideActive, autoSync, categoryId ?? shared.Value, downloadType, dateFrom, dateTo, timeFrom, timeTo);
+                name, prerequisite, enabled, priority, adFileTool, overrideActive, autoSync, categoryId ?? Clients.Seed.Category.Value, downloadType, dateFrom, dateTo, timeFrom, timeTo);
         }
 
         public static int Release(int clientId, int downloadId, int zipId, bool downloaded = false, int priority = 1)

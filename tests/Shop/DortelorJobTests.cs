@@ -18,14 +18,14 @@ namespace Melrania.ReleaseReporting.Tests.Shop
         /// <summary>A download release of a new zip in the given download; returns the release id.</summary>
         internal static int Release(int clientId, int downloadId, bool isDownloaded, DateTime? lastDownloaded, string zip)
         {
-            int zipId = Database.Id("INSERT INTO \"ZipFile\" (\"Zip\", \"Path\", \"IsCheck\", \"ServerId\", \"CategoryId\") VALUES (@p0, 'p', false, 0, @p1) RETURNING \"Id\"", zip, ShopData.Category.Value);
+            int zipId = Database.Id("INSERT INTO \"ZipFile\" (\"Zip\", \"Path\", \"IsCheck\", \"ServerId\", \"CategoryId\") VALUES (@p0, 'p', false, 0, @p1) RETURNING \"Id\"", zip, Clients.Seed.Category.Value);
             return Database.Id("INSERT INTO \"DownloadRelease\" (\"IsDownloaded\", \"LastDownloaded\", \"IsCheck\", \"Priority\", \"ClientId\", \"DownloadId\", \"ZipFileId\", \"ChangedByUserId\") VALUES (@p0, @p1, false, 1, @p2, @p3, @p4, 10) RETURNING \"Id\"",
                 isDownloaded, lastDownloaded, clientId, downloadId, zipId);
         }
 
         internal static int Download(string name)
         {
-            return Database.Id("INSERT INTO \"Downloads\" (\"Name\", \"Prerequisite\", \"Enabled\", \"Priority\", \"IsAdfileTool\", \"OverrideActiveForDownload\", \"IsAutoSync\", \"DownloadTypeId\", \"CategoryId\") VALUES (@p0, false, true, 1, false, false, false, 1, @p1) RETURNING \"Id\"", name, ShopData.Category.Value);
+            return Database.Id("INSERT INTO \"Downloads\" (\"Name\", \"Prerequisite\", \"Enabled\", \"Priority\", \"IsAdfileTool\", \"OverrideActiveForDownload\", \"IsAutoSync\", \"DownloadTypeId\", \"CategoryId\") VALUES (@p0, false, true, 1, false, false, false, 1, @p1) RETURNING \"Id\"", name, Clients.Seed.Category.Value);
         }
 
         static object IsDownloaded(int releaseId)

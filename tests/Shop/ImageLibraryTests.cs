@@ -27,7 +27,7 @@ namespace Melrania.ReleaseReporting.Tests.Shop
             string name = Database.Unique("img");
             int storeId = ShopData.Store(name);
             ShopData.Client(name, storeId);
-            ShopData.Chain(storeId, name + "Vendor", name + "Profile");
+            Clients.Seed.VendorProfileGroup(storeId, name + "Vendor", name + "Profile", name + "Group");
 
             service.UploadImage(Upload(name, Guid.Empty, "offers", "a+b.png", "png bytes"));
             service.UploadImage(Upload(name, Guid.Empty, "offers", "notes.txt", "text"));

@@ -18,7 +18,7 @@ namespace Melrania.ReleaseReporting.Tests.Shop
         {
             storeId = ShopData.Store(name);
             ShopData.Client(name, storeId);
-            ShopData.Chain(storeId, name + "Vendor", name + "Profile");
+            Clients.Seed.VendorProfileGroup(storeId, name + "Vendor", name + "Profile", name + "Group");
             var key = Guid.NewGuid();
             int pool = Database.Id("INSERT INTO \"PrintPool\" (\"Name\", \"PrintPoolKey\") VALUES (@p0, @p1) RETURNING \"Id\"", name + "Pool", key);
             Database.Scalar("INSERT INTO \"CustomerPrintPoolSettings\" (\"PrintPoolId\", \"VendorId\") SELECT @p0, \"Id\" FROM \"Vendors\" WHERE \"Name\" = @p1", pool, name + "Vendor");
