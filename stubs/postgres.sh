@@ -7,7 +7,8 @@ here=$(cd "$(dirname "$0")/.." && pwd)
 schema="$here/003_ReleaseReportingReportingData/src/ReportingData/SqlRepository/ReleaseReportingModel.sql"
 db=releasereporting
 # a machine restored after an unclean stop keeps the lock files, whose pid may now be another process's
-pgrep -u postgres -x postgres >/dev/null ||
+# or a dead server's that is not yet reaped: they are stale whenever no server answers on the socket
+pg_isready -q || [ $? != 2 ] ||
   rm -f /var/run/postgresql/.s.PGSQL.5432.lock /var/lib/postgresql/15/main/postmaster.pid
 pg_ctlcluster 15 main start 2>/dev/null || pg_ctlcluster 15 main status >/dev/null
 psql_() { su postgres -c "psql -v ON_ERROR_STOP=1 -qtA $*"; }
