@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Melrania.ReleaseReporting.Core;
 using Melrania.ReleaseReporting.Core.Configuration;
+using Melrania.ReleaseReporting.Core.DynamicSearch;
 using Xunit;
 
 namespace Melrania.ReleaseReporting.Tests.Core
@@ -16,6 +17,13 @@ namespace Melrania.ReleaseReporting.Tests.Core
             var items = new[] { Tuple.Create(1, "a"), Tuple.Create(2, "b"), Tuple.Create(1, "c") };
             var distinct = items.Distinct(x => x.Item1).ToList();
             Assert.Equal(new[] { "a", "b" }, distinct.Select(x => x.Item2));
+        }
+
+        [Fact]
+        public void APostCodeHasExactlyFiveDigits()
+        {
+            Assert.True(22100.IsValidPostCode());
+            Assert.False(221000.IsValidPostCode());
         }
 
         [Fact]

@@ -31,12 +31,13 @@ namespace System.Collections.Generic
 
             bool System.Collections.Generic.IEqualityComparer<T>.Equals(T x, T y)
             {
-                return _uniqueCheckerMethod(x).Equals(_uniqueCheckerMethod(y));
+                return object.Equals(_uniqueCheckerMethod(x), _uniqueCheckerMethod(y));
             }
 
             int System.Collections.Generic.IEqualityComparer<T>.GetHashCode(T obj)
             {
-                return _uniqueCheckerMethod(obj).GetHashCode();
+                object key = _uniqueCheckerMethod(obj);
+                return key == null ? 0 : key.GetHashCode();
             }
         }
     }

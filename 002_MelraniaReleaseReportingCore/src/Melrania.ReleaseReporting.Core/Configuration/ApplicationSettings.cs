@@ -11,7 +11,7 @@ namespace Melrania.ReleaseReporting.Core.Configuration
                 int val = 0;
                 try
                 {
-                    val = Convert.ToInt32(ConfigurationManager.AppSettings["ReportTimeout"]);
+                    val = int.Parse(ConfigurationManager.AppSettings["ReportTimeout"]);
 
                 }
                 catch
@@ -122,7 +122,7 @@ namespace Melrania.ReleaseReporting.Core.Configuration
                 int val = 0;
                 try
                 {
-                    val = Convert.ToInt32(ConfigurationManager.AppSettings["RefreshTimeout"]);
+                    val = int.Parse(ConfigurationManager.AppSettings["RefreshTimeout"]);
 
                 }
                 catch

@@ -16,7 +16,7 @@ namespace Melrania.ReleaseReporting.Core.DynamicSearch
         }
         public static bool IsValidPostCode(this int s)
         {
-            Regex regex = new Regex(@"\d{5}");
+            Regex regex = new Regex(@"^\d{5}$");
             return regex.IsMatch(s.ToString());
         }
         public static bool IsValidPhoneNumber(this string s)
