@@ -52,11 +52,10 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             return vendorId;
         }
 
-        /// <summary>Gives a setting its value through SaveSetting (which only changes settings that exist).</summary>
+        /// <summary>Gives a setting its value through SaveSetting, which creates a setting not yet stored.</summary>
         public static void Setting(string name, string value)
         {
-            Database.Scalar("INSERT INTO \"Setting\" (\"Name\", \"SettingTypeId\") SELECT @p0, 3 WHERE NOT EXISTS (SELECT 1 FROM \"Setting\" WHERE lower(\"Name\") = lower(@p0))", name);
-            new ReleaseReportingService().SaveSetting(new ReportingData.Data.Setting { Name = name, Value = value });
+            new ReleaseReportingService().SaveSetting(new ReportingData.Data.Setting { Name = name, Value = value, SettingType = 3 });
         }
 
         /// <summary>A 9-digit number no run is likely to have used.</summary>

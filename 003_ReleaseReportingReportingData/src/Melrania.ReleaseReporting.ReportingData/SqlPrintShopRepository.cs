@@ -46,7 +46,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 			}
 			catch (Exception ex)
 			{
-			   throw new Exception(ex.InnerException.Message);
+			   throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 			}
 			printPool.Id = dbPrintPool.Id;
 		}
@@ -63,7 +63,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 				}
 				catch (Exception ex)
 				{
-					throw new Exception(ex.InnerException.Message);
+					throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 				}
 			}
 		}
@@ -76,13 +76,13 @@ namespace Melrania.ReleaseReporting.ReportingData
 						Id = o.Id,
 						OrderNumber = o.OrderNumber,
 						CustomerNumber = o.CustomerNumber,
-						SentDateTime = o.SentDateTime.Value,
+						SentDateTime = o.SentDateTime,
 						OrderDateTime = o.OrderDateTime,
 						OrderPerson = o.OrderPerson,
 						OrderStatusId = o.OrderStatus.Id,
 						OrderStatus = o.OrderStatus.Name,
 						OrderStatusCode = o.OrderStatus.Code,
-						PrintedDateTime = o.PrintedDateTime.Value,
+						PrintedDateTime = o.PrintedDateTime,
 						ProcessingDateTime = o.ProcessingDateTime,
 						PrintPoolId = o.PrintPool.Id,
 						PrintPoolKey = o.PrintPool.PrintPoolKey,
@@ -151,7 +151,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(ex.InnerException.Message);
+				throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 			}
 			order.Id = dbO.Id;
 			foreach (var orderItem in order.OrderItems)
@@ -200,7 +200,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(ex.InnerException.Message);
+				throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 			}
 			customerPrintPoolSetting.Id = dbCPPS.Id;
 		}
@@ -304,7 +304,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(ex.InnerException.Message);
+				throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 			}
 			address.Id = dbA.Id;
 		}
@@ -334,7 +334,7 @@ namespace Melrania.ReleaseReporting.ReportingData
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(ex.InnerException.Message);
+				throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 			}
 			orderItem.Id = dbOI.Id;
 		}

@@ -196,7 +196,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
         /// <summary>
@@ -223,7 +223,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -244,7 +244,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -263,7 +263,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -329,7 +329,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                 AutoSync = c.AutoSync,
                 MELRANIAUpdaterServiceInstalled = c.MELRANIAUpdaterServiceInstalledonServer,
                 IsStoreActiveForDownload = c.Stores.ActiveForDownload
-            }).OrderBy(x => x.Name).OrderBy(x => x.StoreName);
+            }).OrderBy(x => x.StoreName).ThenBy(x => x.Name);
         }
 
         
@@ -359,7 +359,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                     StoreID = c.Stores.StoreId,
                     IsServer = c.IsServer == true ? "Server" :  "Klient",
                     StoreActive = c.Stores.ActiveForDownload == true ? "Ja" : "Nej"
-                }).OrderBy(x => x.Name).OrderBy(x => x.StoreName);
+                }).OrderBy(x => x.StoreName).ThenBy(x => x.Name);
         }
 
         public IQueryable<Version> GetVersions()
@@ -420,7 +420,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
 
@@ -549,6 +549,13 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             var isNew = false;
             var data = _installationReportingEntities.Setting.FirstOrDefault(m => m.Name.ToLower() == setting.Name.ToLower());
 
+            if (data == null)
+            {
+                data = new SqlRepository.Setting();
+                data.SettingType = _installationReportingEntities.SettingType.FirstOrDefault(t => t.Id == setting.SettingType);
+                isNew = true;
+            }
+
             data.Name = setting.Name;
             data.Value = setting.Value;
 
@@ -623,7 +630,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             linkAddress.Id = data.Id;
@@ -645,7 +652,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -780,7 +787,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             zipfile.Id = data.Id;
@@ -810,7 +817,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -843,7 +850,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             zipfileContents.Id = zipcontents.Id;
@@ -910,7 +917,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
         }
@@ -929,7 +936,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception(ex.InnerException.Message);
+                        throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                     }
                 }
             }
@@ -952,7 +959,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(ex.InnerException.Message);
+                    throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                 }
             }
 
@@ -965,7 +972,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(ex.InnerException.Message);
+                    throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                 }
             }
 
@@ -983,7 +990,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(ex.InnerException.Message);
+                    throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                 }
             }
         
@@ -1001,7 +1008,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                     }
               catch (Exception ex)
                   {
-                      throw new Exception(ex.InnerException.Message);
+                      throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                   };
         }
 
@@ -1038,7 +1045,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
         public IQueryable<ZipFileContent> GetZipFileContents()
@@ -1249,7 +1256,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1281,7 +1288,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1320,7 +1327,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
         }
@@ -1352,7 +1359,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1368,7 +1375,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1395,7 +1402,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1409,7 +1416,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -1460,7 +1467,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             client.Id = data.Id;
@@ -1498,7 +1505,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             store.Id = data.Id;
@@ -1534,7 +1541,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             store.Id = data.Id;
@@ -1559,7 +1566,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             store.Id = data.Id;
@@ -1592,7 +1599,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
 
             storegroup.Id = data.Id;
@@ -2010,7 +2017,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -2182,7 +2189,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
 
@@ -2274,7 +2281,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.Message);
+                throw new Exception(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
             }
         }
     }
