@@ -43,6 +43,12 @@ namespace Melrania.ReleaseReporting.Tests.Releases
                     Assert.False(File.Exists(Path.Combine(savePath, id + ".sql")));
                     // deleting a script that is not there is no error
                     channel.DeleteFile(id.ToString(), "ed8", "ads.sql");
+                    // an id that leads out of SavePath deletes nothing
+                    string outside = Path.Combine(savePath, "..", id + ".sql");
+                    File.WriteAllText(outside, "");
+                    Assert.ThrowsAny<FaultException>(() => channel.DeleteFile("../" + id, "ed8", "ads.sql"));
+                    Assert.True(File.Exists(outside));
+                    File.Delete(outside);
                     factory.Close();
                 }
                 catch (Exception ex) { failure = ex; }

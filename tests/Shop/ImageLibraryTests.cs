@@ -57,6 +57,15 @@ namespace Melrania.ReleaseReporting.Tests.Shop
             Assert.Equal("FROMXML", list().HashCode);
             Assert.Equal(hash, Assert.Single(service.GetImageData(name, Guid.Empty, "offers", "a+b.png", new[] { ".png" })).HashCode);
             Assert.Empty(service.GetImageData(name, Guid.Empty, "offers", "none.png", new[] { ".png" }));
+            // a file another reader holds open is still hashed
+            using (new FileStream(Path.Combine(folder, "a{43}b.png"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Equal(hash, Assert.Single(service.GetImageData(name, Guid.Empty, "offers", "a+b.png", new[] { ".png" })).HashCode);
+
+            // names that lead out of the profile's folder are refused
+            Assert.Throws<FaultException>(() => service.UploadImage(Upload(name, Guid.Empty, "../" + name + "Other", "x.png", "x")));
+            Assert.Throws<FaultException>(() => service.UploadImage(Upload(name, Guid.Empty, "offers", "../x.png", "x")));
+            Assert.False(File.Exists(Path.Combine(images, name + "Profile", "x.png")) || Directory.Exists(Path.Combine(images, name + "Other")));
+            Assert.Throws<FaultException>(() => service.GetImageData(name, Guid.Empty, "..", null, new[] { ".png" }));
         }
 
         [Fact]

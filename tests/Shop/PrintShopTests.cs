@@ -50,6 +50,9 @@ namespace Melrania.ReleaseReporting.Tests.Shop
             var fresh = Assert.Single(service.GetNewOrders(name, key));
             Assert.Equal(new object[] { number, scriptPath }, new object[] { fresh.OrderNumber, fresh.ScriptPath });
             Assert.Equal("print me", new StreamReader(service.GetFileStream(name, scriptPath)).ReadToEnd());
+            // only files in the print pools are handed out
+            File.WriteAllText(Path.Combine(savePath, name + ".txt"), "not for print");
+            Assert.Throws<System.ServiceModel.FaultException>(() => service.GetFileStream(name, Path.Combine(savePath, name + ".txt")));
             Assert.False(File.Exists(Path.Combine(savePath, name + ".sql")));
 
             var order = service.GetOrder(number, name);

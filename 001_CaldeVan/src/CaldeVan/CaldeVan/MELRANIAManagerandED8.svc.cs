@@ -110,10 +110,12 @@ namespace Melrania.CaldeVan
                 {
                     // Save file
                     string filePath = GetUploadSaveFilePath(fileInfo.id);
-                    StreamReader reader = new StreamReader(fileInfo.fileStrem, Encoding.UTF8);
-                    string retStr = reader.ReadToEnd();
-                    System.IO.File.WriteAllText(filePath, retStr);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(fileInfo.fileStrem, Encoding.UTF8))
+                    {
+                        string retStr = reader.ReadToEnd();
+                        System.IO.File.WriteAllText(filePath, retStr);
+                        reader.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -130,10 +132,12 @@ namespace Melrania.CaldeVan
                 try
                 {
                     // Save file
-                    StreamReader reader = new StreamReader(fileInfo.fileStrem, Encoding.UTF8);
-                    string retStr = reader.ReadToEnd();
-                    System.IO.File.WriteAllText(@"C:\Ixlerel\EuroPrices.txt", retStr);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(fileInfo.fileStrem, Encoding.UTF8))
+                    {
+                        string retStr = reader.ReadToEnd();
+                        System.IO.File.WriteAllText(@"C:\Ixlerel\EuroPrices.txt", retStr);
+                        reader.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -150,7 +154,7 @@ namespace Melrania.CaldeVan
                 string path = ConfigurationManager.AppSettings.Get("SavePath");
                 try
                 {
-                    string filePath = path + id + ".sql";
+                    string filePath = CombineInsideFolder(path, id + ".sql");
                     // Check if file exists with its full path    
                     if (File.Exists(filePath))
                     {
@@ -372,7 +376,7 @@ namespace Melrania.CaldeVan
             {
                 try
                 {
-                    string fullDirectoryPath = Path.Combine(GetImagePath(clientName, scriptGuid, false), directoryName);
+                    string fullDirectoryPath = CombineInsideFolder(GetImagePath(clientName, scriptGuid, false), directoryName);
                     
                     if (string.IsNullOrEmpty(fileName))
                         return GetImageFolderContent(fullDirectoryPath, directoryName, validImageExtensions, GetUseImageXml());
@@ -522,6 +526,16 @@ namespace Melrania.CaldeVan
             return Path.Combine(path, fileId.ToString() + ".sql");
         }
 
+        // A directory or file name from a caller must not lead out of the folder it is combined with
+        private static string CombineInsideFolder(string folder, string name)
+        {
+            string path = Path.Combine(folder, name);
+            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            if (!(Path.GetFullPath(path) + Path.DirectorySeparatorChar).StartsWith(root, StringComparison.Ordinal))
+                throw new Exception("'" + name + "' is outside the folder " + folder);
+            return path;
+        }
+
         private string GetImagePath(string clientName, Guid scriptGuid, bool webPath)
         {
             if (scriptGuid == Guid.Empty)
@@ -572,7 +586,7 @@ namespace Melrania.CaldeVan
             if (!Directory.Exists(fullDirectoryPath)) 
                 Directory.CreateDirectory(fullDirectoryPath);
 
-            using (Stream stream = new FileStream(Path.Combine(fullDirectoryPath, GetSafeUrlName(fileInfo.FileName)), FileMode.Create))
+            using (Stream stream = new FileStream(CombineInsideFolder(fullDirectoryPath, GetSafeUrlName(fileInfo.FileName)), FileMode.Create))
             {
                 fileInfo.fileStrem.CopyTo(stream);
             }
@@ -585,7 +599,7 @@ namespace Melrania.CaldeVan
         private static IList<WebImage> GetWebImage(string fullDirectoryPath, string directoryName, string fileName)
         {
             IList<WebImage> listImages = new List<WebImage>();
-            string fullImagePath = Path.Combine(fullDirectoryPath, GetSafeUrlName(fileName));
+            string fullImagePath = CombineInsideFolder(fullDirectoryPath, GetSafeUrlName(fileName));
             if (File.Exists(fullImagePath))
             {
                 using (SHA1 sha = System.Security.Cryptography.SHA1.Create())
@@ -713,7 +727,7 @@ namespace Melrania.CaldeVan
             {
                 try
                 {
-                    CreateDiscFileFromUpload(Path.Combine(GetImagePath(fileInfo.ClientName, fileInfo.id, false), fileInfo.DirectoryName), fileInfo);
+                    CreateDiscFileFromUpload(CombineInsideFolder(GetImagePath(fileInfo.ClientName, fileInfo.id, false), fileInfo.DirectoryName), fileInfo);
                 }
                 catch (Exception ex)
                 {
@@ -737,7 +751,7 @@ namespace Melrania.CaldeVan
             {
                 try
                 {
-                    CreateDiscFileFromUpload(Path.Combine(GetImageBasePath(false), fileInfo.DirectoryName), fileInfo);
+                    CreateDiscFileFromUpload(CombineInsideFolder(GetImageBasePath(false), fileInfo.DirectoryName), fileInfo);
                 }
                 catch (Exception ex)
                 {
@@ -757,7 +771,7 @@ namespace Melrania.CaldeVan
 
         private static string ComputeHash(string filePath, HashAlgorithm hash)
         {
-            using (FileStream fileToCheck = new FileStream(filePath, FileMode.Open))
+            using (FileStream fileToCheck = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 return BitConverter.ToString(hash.ComputeHash(fileToCheck)).Replace("-", "");
             }
@@ -1262,6 +1276,7 @@ namespace Melrania.CaldeVan
            {
                try
                {
+                   path = CombineInsideFolder(ConfigurationManager.AppSettings.Get("PrintPoolPath"), path);
                    if (File.Exists(path))
                    {
                        fileStream = new MemoryStream(File.ReadAllBytes(path), false);

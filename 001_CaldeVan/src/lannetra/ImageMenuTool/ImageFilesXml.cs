@@ -343,7 +343,7 @@ namespace Melrania.CaldeVan
             {
                 if (dt != DateTime.MinValue)
                 {
-                    return dt.ToString(XmlDateTimeFormat);
+                    return dt.ToString(XmlDateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             // ReSharper disable once EmptyGeneralCatchClause
