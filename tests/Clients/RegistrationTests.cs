@@ -123,7 +123,9 @@ namespace Melrania.ReleaseReporting.Tests.Clients
         {
             var template = Downloads();
             Seed.Insert("DownloadHelper", "DownloadGroupId,IsServer,Version", template.Item1, false, "8.1.15.2");
-            Seed.Setting("DORTELORClientVersion", "8.1.");
+            var check = Downloads();
+            Seed.Setting("DORTELORClientVersion", "7.7,8.1.");
+            Seed.Setting("DORTELORCheckUnCheckDownloadId", check.Item2.ToString());
             string storeId = FreeDortelorStore();
             service.SaveStore("pc", storeId, "Anna", "070");
             string client = storeId + "C01", other = storeId + "C02";
@@ -137,6 +139,17 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             // another version: registered, but no default downloads
             Assert.True(service.IsClientExists(other));
             Assert.Equal(0L, Database.Scalar("SELECT count(*) FROM \"DownloadRelease\" WHERE \"ClientId\" = @p0", Seed.ClientId(other)));
+
+            // the same version again gets the check/uncheck job only on a later day than the version was saved
+            Func<object> checkJobs = () => Database.Scalar("SELECT count(*) FROM \"DownloadRelease\" WHERE \"ClientId\" = @p0 AND \"DownloadId\" = @p1", Seed.ClientId(client), check.Item2);
+            service.SaveVersionAndComputerInstallationStatus(client, "8.1.15.2", 2, false, "");
+            Assert.Equal(0L, checkJobs());
+            Database.Scalar("UPDATE \"Versions\" SET \"LastModified\" = now() - interval '1 day' WHERE \"ClientId\" = @p0", Seed.ClientId(client));
+            service.SaveVersionAndComputerInstallationStatus(client, "8.1.15.2", 2, false, "");
+            Assert.Equal(1L, checkJobs());
+            // a report without a version still saves the installation status
+            service.SaveVersionAndComputerInstallationStatus(client, null, 2, false, "till-1");
+            Assert.Equal("till-1", Database.Scalar("SELECT \"RealName\" FROM \"Clients\" WHERE \"Name\" = @p0", client));
         }
 
         [Fact]
@@ -171,7 +184,7 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             var random = new Random();
             while (true)
             {
-                string storeId = "SE" + random.Next(10000, 99999);
+                string storeId = "SE" + random.Next(100000, 999999);
                 if ((long)Database.Scalar("SELECT count(*) FROM \"Clients\" WHERE \"Name\" LIKE @p0", storeId + "%") == 0
                     && (long)Database.Scalar("SELECT count(*) FROM \"Stores\" WHERE \"StoreId\" = @p0", storeId) == 0)
                 {

@@ -46,6 +46,10 @@ namespace Melrania.ReleaseReporting.Tests.Clients
             int vendorId = Seed.Insert("Vendors", "Name", vendor);
             Seed.Insert("Category", "Name,ParentId", vendor, Seed.Insert("Category", "Name", "Other"));
             Assert.DoesNotContain(service.GetVendorProfileCategory(client), c => c.VendorId == vendorId);
+            // nor does a profile category without a parent count
+            Seed.Insert("Profiles", "Name,VendorId", "Kiosk", vendorId);
+            int loose = Seed.Insert("Category", "Name", vendor + " / Kiosk");
+            Assert.DoesNotContain(service.GetVendorProfileCategory(client), c => c.CategoryId == loose);
         }
     }
 }

@@ -42,6 +42,9 @@ namespace Melrania.ReleaseReporting.Tests.Releases
             Assert.Equal(new object[] { zip, machine + ".zip", "ABC123" }, new object[] { zipWcf.Id, zipWcf.Name, zipWcf.HashCode });
             Assert.Equal("ftp://" + machine + "/campaign/", Assert.Single(zipWcf.Urls).Link);
 
+            // a failed download stays pending
+            service.UpdateDownloadStatus(machine, machine + ".zip", zip, download, false);
+            Assert.Equal(1, service.IsDownloadExists(machine, true));
             service.UpdateDownloadStatus(machine, machine + ".zip", zip, download, true);
             Assert.Equal(true, Database.Scalar("SELECT \"IsDownloaded\" FROM \"DownloadRelease\" WHERE \"ClientId\" = @p0 AND \"DownloadId\" = @p1", client, download));
             Assert.Equal(0, service.IsDownloadExists(machine, true));

@@ -97,6 +97,7 @@ namespace Melrania.ReleaseReporting.Tests.Releases
             Assert.Null(service.GetCategory(childName));
             Assert.Equal(parentName, service.GetCategory(child.Id));
             Assert.Equal(parentName, service.GetCategory(parent.Id));
+            Assert.Null(service.GetCategory(-1));
 
             service.SaveServerAddressCategory(new ServerAddressCategory { ServerId = server, CategoryId = child.Id, Priority = 3, Enable = true });
             var byName = Assert.Single(service.GetServerAddressCategory(childName));

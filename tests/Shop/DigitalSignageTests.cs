@@ -50,17 +50,21 @@ namespace Melrania.ReleaseReporting.Tests.Shop
                 new object[] { publication.Name, publication.DigitalSignagePublicationSettingsOut.EndDate, publication.DigitalSignagePublicationSettingsOut.StartTime, publication.DigitalSignagePublicationSettingsOut.WeekDays });
             Assert.Equal(new[] { door.Id + ":" + name, till.Id + ":" + name }, publication.ListScreenOut.Select(s => s.Id + ":" + s.StoreID).OrderBy(s => s));
 
-            // the editor sends the screens back: the till taken off, a new window screen added, the publication renamed
-            Screen window = Screen("window", storeId);
+            // the editor sends the screens back: the till taken off, a window screen of another store added, the publication renamed
+            string other = name + "b";
+            int otherStore = ShopData.Store(other);
+            ShopData.Client(other, otherStore);
+            Screen window = Screen("window", otherStore);
             publication.Name = "Spring sale";
             var taken = publication.ListScreenOut.Single(s => s.Id == till.Id);
             taken.Selected = false;
             taken.Removed = true;
-            publication.ListScreenOut.Add(service.GetStoreScreens(name).Single(s => s.Id == window.Id));
+            publication.ListScreenOut.Add(service.GetStoreScreens(other).Single(s => s.Id == window.Id));
             publication.ListScreenOut.Last().Selected = true;
             service.UpdateDigitalSginagePublication(name, publication);
             Assert.Equal(new[] { door.Id, window.Id }, service.GetPublicationScreens(name, id).Select(s => s.Id).OrderBy(s => s));
-            Assert.True(File.Exists(Path.Combine(root, name, window.Id.ToString(), current, name + ".png")));
+            Assert.True(File.Exists(Path.Combine(root, other, window.Id.ToString(), current, name + ".png")));
+            Assert.Equal(new[] { false, true }, new[] { File.Exists(Path.Combine(root, name, till.Id.ToString(), current, name + ".png")), File.Exists(Path.Combine(root, name, till.Id.ToString(), "removed", name + ".png")) });
             Assert.Equal(new[] { door.Id, window.Id }, service.GetDigitalSignagePublications(name, new List<Guid> { id }).ListDigitalSignagePublicationOut.Single().ListScreenOut.Select(s => s.Id).OrderBy(s => s));
             Assert.Equal("Spring sale", Database.Scalar("SELECT \"Name\" FROM \"DigitalSignagePublications\" WHERE \"SignDigitalPublicationId\" = @p0", id));
 

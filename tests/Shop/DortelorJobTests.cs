@@ -12,7 +12,7 @@ namespace Melrania.ReleaseReporting.Tests.Shop
 
         static string DortelorName(char kind)
         {
-            lock (random) return "SE" + random.Next(10000, 99999) + kind + random.Next(10, 99);
+            lock (random) return "SE" + random.Next(100000, 999999) + kind + random.Next(10, 99);
         }
 
         /// <summary>A download release of a new zip in the given download; returns the release id.</summary>

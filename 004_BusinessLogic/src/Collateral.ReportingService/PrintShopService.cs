@@ -87,7 +87,7 @@ namespace Melrania.ReleaseReporting.ReportingService
                 {
                     lastOrderNumber = _iPrintShopRepository.GetOrders().Max(x => x.OrderNumber);
                 }
-                catch(Exception) { lastOrderNumber = 0; }
+                catch(InvalidOperationException) { lastOrderNumber = 0; }
 
                 if (lastOrderNumber == 0)
                 {

@@ -12,13 +12,13 @@ namespace Melrania.ReleaseReporting.ReportingService
             // SE980519C01 - Касса1
             // SE980519C02 - Касса2
             // SE980519C03 - Касса3
-            const string pattern = @"^SE\d{5}[SC]\d{2}$";
+            const string pattern = @"^SE\d{6}[SC]\d{2}$";
             return Regex.IsMatch(clientName, pattern);
         }
         /// <summary>Возвращает StoreId из полного имени компьютера DORTELOR</summary>
         public string GetDORTELORComputersStoreId(string clientName)
         {
-            return clientName.Substring(0, 7);
+            return clientName.Substring(0, 8);
         }
     }
 }

@@ -237,6 +237,7 @@ namespace Melrania.ReleaseReporting.ReportingService
 
 
                 IList<DownloadReleaseDetails> downloadReleaseDetailsList = sqlDataAccess.GetDownloadReleaseDetailsShort().Where(x => x.DownloadId == syncImageDownloadId).ToList().Distinct(d => d.ZipFileId).ToList();
+                i = 0;
 
                 foreach (DownloadReleaseDetails downloadReleaseDetail in downloadReleaseDetailsList)
                 {

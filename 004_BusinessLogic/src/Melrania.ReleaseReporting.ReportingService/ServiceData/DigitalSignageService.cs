@@ -340,19 +340,19 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     bool hasCopy = false;
                                     if (anotherScreenDigitalSignagePublication != null)
                                     {
-                                        string copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
+                                        string copyfilePath = Path.Combine(rootPath, anotherScreenDigitalSignagePublication.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath))
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
                                             hasCopy = true;
                                         }
-                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), digitalSignagePublication.ImageName);
+                                        copyfilePath = Path.Combine(rootPath, anotherScreenDigitalSignagePublication.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath) && !hasCopy)
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
                                             hasCopy = true;
                                         }
-                                        copyfilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
+                                        copyfilePath = Path.Combine(rootPath, anotherScreenDigitalSignagePublication.StoreID.ToString(), anotherScreenDigitalSignagePublication.ScreenId.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
                                         if (File.Exists(copyfilePath) && !hasCopy)
                                         {
                                             File.Copy(copyfilePath, currentFilePath);
@@ -371,9 +371,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         {
                             string currentFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), currentDirectoryName, digitalSignagePublication.ImageName);
                             string currentPath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), digitalSignagePublication.ImageName);
-                            if (File.Exists(currentPath) && (!File.Exists(currentFilePath)))
+                            string removedFilePath = Path.Combine(rootPath, screenOutItem.StoreID.ToString(), screenOutItem.Id.ToString(), removedDirectoryName, digitalSignagePublication.ImageName);
+                            string activePath = File.Exists(currentFilePath) ? currentFilePath : currentPath;
+                            if (File.Exists(activePath) && (!File.Exists(removedFilePath)))
                             {
-                                File.Move(currentPath, currentFilePath);
+                                Directory.CreateDirectory(Path.GetDirectoryName(removedFilePath));
+                                File.Move(activePath, removedFilePath);
                             }
                             var screenDigitalSignagePublication = listScreenDigitalSignagePublication.Where(x => x.ScreenId == screenOutItem.Id).FirstOrDefault();
                             screenDigitalSignagePublication.Removed = true;

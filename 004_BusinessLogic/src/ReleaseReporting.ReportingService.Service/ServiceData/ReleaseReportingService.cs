@@ -75,7 +75,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                     }
                                     else
                                     {
-                                        vendorCategoryDownloads = _sqlDataAccess.GetDownloads().Where(x => x.CategoryId == categoryItem.Id && (x.DownloadType == downloadType || x.DownloadType == (int)DownloadTypes.UnPublish) && x.IsEnable == true).ToList();
+                                        vendorCategoryDownloads = _sqlDataAccess.GetDownloads().Where(x => x.CategoryId == categoryItem.Id && (x.DownloadType == downloadType || x.DownloadType == (int)DownloadTypes.UnPublish) && x.IsEnable == true && x.isAutoSync == false).ToList();
                                     }
                                 }
                                 else

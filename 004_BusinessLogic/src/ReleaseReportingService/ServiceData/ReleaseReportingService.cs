@@ -42,7 +42,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 {
                     DownloadRelease dr = new DownloadRelease();
                     dr.Id = downloadRelease.Id;
-                    dr.IsDownloaded = true;
+                    dr.IsDownloaded = status;
                     dr.LastDownloaded = DateTime.Now;
                     dr.ChangedByUserId = 10;
                     _sqlDataAccess.SaveDownloadReleaseDownloadJobOnly(dr);

@@ -220,7 +220,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 dortelorClientVersion = settingClientVersion.Value;
             }
 
-            if (utilities.MatchDORTELORComputers(clientName) && !isServer && (clientVersion.Contains(dortelorClientVersion)))
+            if (utilities.MatchDORTELORComputers(clientName) && !isServer && CheckVersionContains(dortelorClientVersion.Split(','), clientVersion))
             {
                 lock (sync)
                 {
@@ -266,7 +266,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                 {
                                     if (clientVersion.Equals(versionObject.VersionNumber))
                                     {
-                                        string todayDate = DateTime.Now.ToShortDateString();
+                                        string todayDate = DateTime.Now.ToString("yyyy-MM-dd");
 
                                         string lastModifiedDate = versionObject.LastModified.ToString("yyyy-MM-dd");
                                         if (!todayDate.Equals(lastModifiedDate))

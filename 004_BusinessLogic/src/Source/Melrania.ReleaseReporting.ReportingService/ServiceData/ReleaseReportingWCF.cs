@@ -147,13 +147,13 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
                 item = _sqlDataAccess.GetCategories().Where(x => x.Id == Id).FirstOrDefault();
 
-                if (!string.IsNullOrEmpty(item.ParentName))
+                if (item != null && !string.IsNullOrEmpty(item.ParentName))
                 {
                     return item.ParentName;
                 }
             }
 
-            return item.Name;
+            return item != null ? item.Name : null;
         }
 
         public void RenameZipFile(string oldDescription, string newDesciption, string hashCode, string searchPath, int categoryId)
@@ -368,8 +368,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             IList<LinkAddress> lstLinks = linkAddressIn
                 .Where(x => x.ZipFileId == zipFile.Id && x.IsEnable)
                 .OrderBy(x => x.Priority)
-                .ToList()
-                .OrderBy(x => Guid.NewGuid())
+                .ThenBy(x => Guid.NewGuid())
                 .ToList();
 
             for (int i = 0; i < lstLinks.Count; i++)
@@ -408,8 +407,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             IList<LinkAddress> lstLinks = linkAddressIn
                 .Where(x => x.ZipFileId == downloadReleaseitem.ZipFileId && x.IsEnable)
                 .OrderBy(x => x.Priority)
-                .ToList()
-                .OrderBy(x => Guid.NewGuid())
+                .ThenBy(x => Guid.NewGuid())
                 .ToList();
 
             for (int i = 0; i < lstLinks.Count; i++)

@@ -339,7 +339,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 }
                 count = 0;
                 var profiles = _sqlDataAccess.GetProfiles().Where(x => !string.IsNullOrEmpty(x.DownloadCode)).ToList();
-                if (profiles.Count > 0)
+                if (profiles.Count > 0 && customerCode.Length > 0)
                 {
                     customerCode.Append(";");
                 }
@@ -354,7 +354,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 }
                 count = 0;
                 var groups = _sqlDataAccess.GetGroups().Where(x => !string.IsNullOrEmpty(x.DownloadCode)).ToList();
-                if (groups.Count > 0)
+                if (groups.Count > 0 && customerCode.Length > 0)
                 {
                     customerCode.Append(";");
                 }

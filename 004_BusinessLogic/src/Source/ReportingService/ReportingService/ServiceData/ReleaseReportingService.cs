@@ -53,7 +53,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                 if (categoryItem.Name.ToLower().Equals(tempName.ToLower()))
                                 {
                                     var matchedCategory = dbCategories.Where(c => c.Id == categoryItem.ParentId).FirstOrDefault();
-                                    if (!string.IsNullOrEmpty(matchedCategory.ParentName) && matchedCategory.ParentName.ToLower().Equals("annonsfabriken"))
+                                    if (matchedCategory != null && !string.IsNullOrEmpty(matchedCategory.ParentName) && matchedCategory.ParentName.ToLower().Equals("annonsfabriken"))
                                     {
                                         vendorProfileCategory = new VendorProfileCategory();
                                         vendorProfileCategory.CategoryId = categoryItem.Id;
@@ -296,6 +296,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     }
                 }
 
+                countSettings = 0;
                 downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.ProfileId == dbGroup.ProfileId).ToList();
                 foreach (var downloadSetting in downloadSettings)
                 {
@@ -320,6 +321,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 dbProfile = this._sqlDataAccess.GetProfiles().Where(x => x.Id == dbGroup.ProfileId).FirstOrDefault();
                 if (dbProfile != null)
                 {
+                    countSettings = 0;
                     downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.VendorId == dbProfile.VendorId).ToList();
                     foreach (var downloadSetting in downloadSettings)
                     {
@@ -366,6 +368,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     }
                 }
 
+                countSettings = 0;
                 downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.VendorId == dbProfile.VendorId).ToList();
                 foreach (var downloadSetting in downloadSettings)
                 {
