@@ -114,7 +114,6 @@ namespace Melrania.CaldeVan
                     {
                         string retStr = reader.ReadToEnd();
                         System.IO.File.WriteAllText(filePath, retStr);
-                        reader.Close();
                     }
                 }
                 catch (Exception ex)
@@ -136,7 +135,6 @@ namespace Melrania.CaldeVan
                     {
                         string retStr = reader.ReadToEnd();
                         System.IO.File.WriteAllText(@"C:\Ixlerel\EuroPrices.txt", retStr);
-                        reader.Close();
                     }
                 }
                 catch (Exception ex)
@@ -529,11 +527,9 @@ namespace Melrania.CaldeVan
         // A directory or file name from a caller must not lead out of the folder it is combined with
         private static string CombineInsideFolder(string folder, string name)
         {
-            string path = Path.Combine(folder, name);
-            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            if (!(Path.GetFullPath(path) + Path.DirectorySeparatorChar).StartsWith(root, StringComparison.Ordinal))
+            if (!DigitalSignageService.IsUnderDirectory(folder, name))
                 throw new Exception("'" + name + "' is outside the folder " + folder);
-            return path;
+            return Path.Combine(folder, name);
         }
 
         private string GetImagePath(string clientName, Guid scriptGuid, bool webPath)

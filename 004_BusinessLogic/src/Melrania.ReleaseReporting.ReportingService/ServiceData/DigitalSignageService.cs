@@ -251,7 +251,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             }
         }
 
-        private static bool IsUnderDirectory(string basePath, string relativePath)
+        public static bool IsUnderDirectory(string basePath, string relativePath)
         {
             string baseFullPath = Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." : basePath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(Path.Combine(baseFullPath, relativePath));
