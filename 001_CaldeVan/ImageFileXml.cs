@@ -420,7 +420,7 @@ namespace Melrania.CaldeVan
         {
             try
             {
-                new global::Melrania.ReleaseReporting.ReportingService.ServiceData.ReleaseReportingService().SaveLogg(ex.Message, method, DateTime.Now, 2, "");
+                new global::Melrania.ReleaseReporting.ReportingService.ServiceData.ReleaseReportingService().SaveLogg(ex.Message, method, DateTime.Now, (int)LoggDirection.ServerToEd8, "");
             }
             catch (Exception)
             {
