@@ -1200,7 +1200,7 @@ namespace Melrania.CaldeVan
 
         public IList<Address> GetAddresses(string clientName)
         {
-            IList<Address> Address = new List<Address>();
+            IList<Address> addresses = new List<Address>();
             if (IsServiceIsUp())
             {
                 try
@@ -1208,7 +1208,7 @@ namespace Melrania.CaldeVan
                     int storeId = GetStoreId(clientName);
                     if (storeId != 0)
                     {
-                        Address = _iPrintShopService.GetAddresses(storeId);           
+                        addresses = _iPrintShopService.GetAddresses(storeId);           
                     }                    
                 }
                 catch (Exception ex)
@@ -1217,7 +1217,7 @@ namespace Melrania.CaldeVan
                     throw new FaultException(new FaultReason(ex.Message), new FaultCode("GetNewOrders Error"));
                 }
             }
-            return Address;
+            return addresses;
         }
 
         private int GetStoreId(string clientName)
@@ -1505,9 +1505,9 @@ namespace Melrania.CaldeVan
             {
                 try
                 {
-                    DigitalSignagePublication dcp = new DigitalSignagePublication();
-                    dcp.SignDigitalPublicationId = publicationId;
-                    _iDigitalSignageService.DeleteDigitalSignagePublication(dcp);
+                    DigitalSignagePublication publication = new DigitalSignagePublication();
+                    publication.SignDigitalPublicationId = publicationId;
+                    _iDigitalSignageService.DeleteDigitalSignagePublication(publication);
                 }
                 catch (Exception ex)
                 {
