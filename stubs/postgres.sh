@@ -4,7 +4,7 @@
 # and loads 003's schema script into a new database. With --reset the database is made anew.
 set -e
 here=$(cd "$(dirname "$0")/.." && pwd)
-schema="$here/003_ReleaseReportingReportingData/src/ReportingData/SqlRepository/ReleaseReportingModel.sql"
+schema="$here/003_ReleaseReportingReportingData/SqlRepository/ReleaseReportingModel.sql"
 db=releasereporting
 # a machine restored after an unclean stop keeps the lock files, whose pid may now be another process's
 # or a dead server's that is not yet reaped: they are stale whenever no server answers on the socket
