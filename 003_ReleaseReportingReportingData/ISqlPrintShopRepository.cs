@@ -39,21 +39,3 @@ namespace Melrania.ReleaseReporting.ReportingData
         IQueryable<User> GetUsers();
     }
 }
-
-namespace Melrania.ReleaseReporting.ReportingData.Data
-{
-    public enum enAddressType
-    {
-        Shipment = 1,
-        Invoice = 2
-    }
-
-    public enum enOrderStatusType
-    {
-        PrintFailed = -1,
-        New = 1,
-        Processing = 2,
-        Printed = 3,
-        Sent = 4
-    }
-}

@@ -67,4 +67,19 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
         Secondary = 2,
         Other = 3
     }
+
+    public enum enAddressType
+    {
+        Shipment = 1,
+        Invoice = 2
+    }
+
+    public enum enOrderStatusType
+    {
+        PrintFailed = -1,
+        New = 1,
+        Processing = 2,
+        Printed = 3,
+        Sent = 4
+    }
 }
