@@ -138,10 +138,10 @@ namespace Melrania.ReleaseReporting.ReportingData
 
         public void DeleteDigitalSignagePublication(Data.DigitalSignagePublication digitalSignagePublication)
         {
-            var screenContext = _installationReportingEntities.DigitalSignagePublications.Where(ds => ds.SignDigitalPublicationId == digitalSignagePublication.SignDigitalPublicationId).FirstOrDefault();
-            if (screenContext != null)
+            var dsContext = _installationReportingEntities.DigitalSignagePublications.Where(ds => ds.SignDigitalPublicationId == digitalSignagePublication.SignDigitalPublicationId).FirstOrDefault();
+            if (dsContext != null)
             {
-                _installationReportingEntities.DeleteObject(screenContext);
+                _installationReportingEntities.DeleteObject(dsContext);
                 try
                 {
                     _installationReportingEntities.SaveChanges();

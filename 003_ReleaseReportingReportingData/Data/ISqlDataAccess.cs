@@ -170,13 +170,13 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
         void SaveDORTELORReport(DORTELORReport dortelorReport);
 
         void SavePrinterTrayInformation(EasyDisplayPrinterAndTray printerTray);
-        void SaveCleanUpData(CleanUpData cleanUpDate);
+        void SaveCleanUpData(CleanUpData cleanUpData);
 
         IQueryable<CleanUpData> GetCleanUpData();
 
         void DeleteCleanUpData(int id);
 
-        Int32 IsDownloadExists(string computerName, bool isDonwloadEnabled);
+        Int32 IsDownloadExists(string computerName, bool isDownloadEnabled);
         void SaveScreenStatus(DigitalScreenStatus digitalScreenStatus);
         void SaveScreenHiddenStatusOnly(DigitalScreenStatus digitalScreenStatus);
         IQueryable<DigitalScreenStatus> GetDigitalScreenStatus();

@@ -200,7 +200,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
         }
         /// <summary>
-        /// Special întended to save from the download monitor page.
+        /// Special intended to save from the download monitor page.
         /// </summary>
         /// <param name="downloadRelease"></param>
         public void SaveDownloadReleaseDownloadMonitorOnly(DownloadRelease downloadRelease)
@@ -2129,12 +2129,12 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
         }
 
-        public void SaveCleanUpData(CleanUpData cleanUpDate)
+        public void SaveCleanUpData(CleanUpData cleanUpData)
         {
             var isNew = false;
             var data =
                 _installationReportingEntities.CleanUpData.FirstOrDefault(
-                    cd => cd.CampaignId == cleanUpDate.CampaignId);
+                    cd => cd.CampaignId == cleanUpData.CampaignId);
 
 
             if (data == null)
@@ -2143,11 +2143,11 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
                 isNew = true;
             }
 
-            data.CampaignId = cleanUpDate.CampaignId;
-            data.CreatedDateTime = cleanUpDate.CreatedDateTime;
-            data.ZipId = cleanUpDate.ZipId;
-            data.Finished = cleanUpDate.Finished;
-            data.LastUpdatedDateTime = cleanUpDate.LastUpdatedDateTime;
+            data.CampaignId = cleanUpData.CampaignId;
+            data.CreatedDateTime = cleanUpData.CreatedDateTime;
+            data.ZipId = cleanUpData.ZipId;
+            data.Finished = cleanUpData.Finished;
+            data.LastUpdatedDateTime = cleanUpData.LastUpdatedDateTime;
 
 
             if (isNew)
@@ -2193,9 +2193,9 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             }
         }
 
-        public int IsDownloadExists(string computerName, bool isDonwloadEnabled)
+        public int IsDownloadExists(string computerName, bool isDownloadEnabled)
         {
-            return _installationReportingEntities.IsDownloadExists(computerName, isDonwloadEnabled).FirstOrDefault().Id;
+            return _installationReportingEntities.IsDownloadExists(computerName, isDownloadEnabled).FirstOrDefault().Id;
         }
 
         public void SaveScreenStatus(DigitalScreenStatus digitalScreenStatus)
