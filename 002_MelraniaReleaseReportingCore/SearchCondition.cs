@@ -29,7 +29,7 @@ namespace Melrania.ReleaseReporting.Core
         private SearchCondition.ECondition _condition;
         private SearchCondition.ECombine _combine;
         private SearchCondition.EDataType _dataType;
-        private string _propertName;
+        private string _propertyName;
         private string _searchString;
 
         public SearchCondition.ECondition Condition
@@ -72,11 +72,11 @@ namespace Melrania.ReleaseReporting.Core
         {
             get
             {
-                return _propertName;
+                return _propertyName;
             }
             set
             {
-                _propertName = value;
+                _propertyName = value;
             }
         }
 
