@@ -108,9 +108,9 @@ namespace Melrania.ReleaseReporting.ReportingService
                     _iPrintShopRepository.SaveAddress(address);
                 }
 
-                PrintPool prinPool = _iPrintShopRepository.GetPrintPools().Where(x => x.PrintPoolKey == order.PrintPoolKey).FirstOrDefault();
+                PrintPool printPool = _iPrintShopRepository.GetPrintPools().Where(x => x.PrintPoolKey == order.PrintPoolKey).FirstOrDefault();
 
-                string destinationPath = System.IO.Path.Combine((printPoolPath + prinPool.Name), lastOrderNumber.ToString());
+                string destinationPath = System.IO.Path.Combine((printPoolPath + printPool.Name), lastOrderNumber.ToString());
 
                 if (!System.IO.Directory.Exists(destinationPath))
                 {

@@ -75,7 +75,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
         string GetCategory(int Id);
 
-        void RenameZipFile(string oldDescription, string newDesciption, string hashCode, string searchPath, int categoryId);
+        void RenameZipFile(string oldDescription, string newDescription, string hashCode, string searchPath, int categoryId);
 
         void DeleteZipFile(string description);
 

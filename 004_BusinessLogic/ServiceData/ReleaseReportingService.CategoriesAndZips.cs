@@ -156,7 +156,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             return item != null ? item.Name : null;
         }
 
-        public void RenameZipFile(string oldDescription, string newDesciption, string hashCode, string searchPath, int categoryId)
+        public void RenameZipFile(string oldDescription, string newDescription, string hashCode, string searchPath, int categoryId)
         {
             string[] OldNamePath = oldDescription.Split('\\');
             string oldName = OldNamePath[OldNamePath.Length - 1];
@@ -168,7 +168,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
                 if (zipFile != null)
                 {
-                    string[] NewNamePath = newDesciption.Split('\\');
+                    string[] NewNamePath = newDescription.Split('\\');
                     string NewName = NewNamePath[NewNamePath.Length - 1];
 
                     zipFile.ChangedOn = DateTime.Now;
@@ -184,7 +184,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 }
                 else
                 {
-                    string[] NewNamePath = newDesciption.Split('\\');
+                    string[] NewNamePath = newDescription.Split('\\');
                     oldName = NewNamePath[NewNamePath.Length - 1];
 
                     zipFile = _sqlDataAccess.GetZipFiles().Where(x => x.Name.ToLower().Equals(oldName.ToLower()) && x.Path.ToLower().Equals(searchPath.ToLower()) && x.CategoryId == categoryId).FirstOrDefault();

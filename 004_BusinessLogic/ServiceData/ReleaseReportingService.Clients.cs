@@ -25,7 +25,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             {
                 _sqlDataAccess.SetEntityContext(entities);
 
-                var dbProfies = _sqlDataAccess.GetProfiles().ToList();
+                var dbProfiles = _sqlDataAccess.GetProfiles().ToList();
                 foreach (var vendorItem in _sqlDataAccess.GetVendors().ToList())
                 {
                     var tempName = "Annonsfabriken / " + vendorItem.Name;
@@ -42,7 +42,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         }
                     }
 
-                    var profiles = dbProfies.Where(p => p.VendorId == vendorItem.Id).ToList();
+                    var profiles = dbProfiles.Where(p => p.VendorId == vendorItem.Id).ToList();
                     if (profiles.Count > 0)
                     {
                         foreach (var profileItem in profiles)
@@ -279,12 +279,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 logMessageBuilder.Append("Settings added are:");
                 foreach (var downloadSetting in downloadSettings)
                 {
-                    var downloadSttingDetails = new DownloadSettingDetails();
-                    downloadSttingDetails.ClientId = client.Id;
-                    downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                    downloadSttingDetails.SettingValue = downloadSetting.Value;
-                    downloadSttingDetails.IsUpdated = false;
-                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                    var downloadSettingDetails = new DownloadSettingDetails();
+                    downloadSettingDetails.ClientId = client.Id;
+                    downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                    downloadSettingDetails.SettingValue = downloadSetting.Value;
+                    downloadSettingDetails.IsUpdated = false;
+                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                     countSettings = countSettings + 1;
                     if (downloadSettings.Count != countSettings)
                     {
@@ -300,12 +300,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.ProfileId == dbGroup.ProfileId).ToList();
                 foreach (var downloadSetting in downloadSettings)
                 {
-                    var downloadSttingDetails = new DownloadSettingDetails();
-                    downloadSttingDetails.ClientId = client.Id;
-                    downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                    downloadSttingDetails.SettingValue = downloadSetting.Value;
-                    downloadSttingDetails.IsUpdated = false;
-                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                    var downloadSettingDetails = new DownloadSettingDetails();
+                    downloadSettingDetails.ClientId = client.Id;
+                    downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                    downloadSettingDetails.SettingValue = downloadSetting.Value;
+                    downloadSettingDetails.IsUpdated = false;
+                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                     countSettings = countSettings + 1;
                     if (downloadSettings.Count != countSettings)
                     {
@@ -325,12 +325,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.VendorId == dbProfile.VendorId).ToList();
                     foreach (var downloadSetting in downloadSettings)
                     {
-                        var downloadSttingDetails = new DownloadSettingDetails();
-                        downloadSttingDetails.ClientId = client.Id;
-                        downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                        downloadSttingDetails.SettingValue = downloadSetting.Value;
-                        downloadSttingDetails.IsUpdated = false;
-                        this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                        var downloadSettingDetails = new DownloadSettingDetails();
+                        downloadSettingDetails.ClientId = client.Id;
+                        downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                        downloadSettingDetails.SettingValue = downloadSetting.Value;
+                        downloadSettingDetails.IsUpdated = false;
+                        this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                         countSettings = countSettings + 1;
                         if (downloadSettings.Count != countSettings)
                         {
@@ -351,12 +351,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 logMessageBuilder.Append("Settings added are:");
                 foreach (var downloadSetting in downloadSettings)
                 {
-                    var downloadSttingDetails = new DownloadSettingDetails();
-                    downloadSttingDetails.ClientId = client.Id;
-                    downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                    downloadSttingDetails.SettingValue = downloadSetting.Value;
-                    downloadSttingDetails.IsUpdated = false;
-                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                    var downloadSettingDetails = new DownloadSettingDetails();
+                    downloadSettingDetails.ClientId = client.Id;
+                    downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                    downloadSettingDetails.SettingValue = downloadSetting.Value;
+                    downloadSettingDetails.IsUpdated = false;
+                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                     countSettings = countSettings + 1;
                     if (downloadSettings.Count != countSettings)
                     {
@@ -372,12 +372,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                 downloadSettings = this._sqlDataAccess.GetDownloadSetting().Where(x => x.VendorId == dbProfile.VendorId).ToList();
                 foreach (var downloadSetting in downloadSettings)
                 {
-                    var downloadSttingDetails = new DownloadSettingDetails();
-                    downloadSttingDetails.ClientId = client.Id;
-                    downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                    downloadSttingDetails.SettingValue = downloadSetting.Value;
-                    downloadSttingDetails.IsUpdated = false;
-                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                    var downloadSettingDetails = new DownloadSettingDetails();
+                    downloadSettingDetails.ClientId = client.Id;
+                    downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                    downloadSettingDetails.SettingValue = downloadSetting.Value;
+                    downloadSettingDetails.IsUpdated = false;
+                    this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                     countSettings = countSettings + 1;
                     if (downloadSettings.Count != countSettings)
                     {
@@ -401,12 +401,12 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                     logMessageBuilder.Append("Settings added are:");
                     foreach (var downloadSetting in downloadSettings)
                     {
-                        var downloadSttingDetails = new DownloadSettingDetails();
-                        downloadSttingDetails.ClientId = client.Id;
-                        downloadSttingDetails.DownloadSettingId = downloadSetting.Id;
-                        downloadSttingDetails.SettingValue = downloadSetting.Value;
-                        downloadSttingDetails.IsUpdated = false;
-                        this._sqlDataAccess.SaveDownloadSettingDetails(downloadSttingDetails);
+                        var downloadSettingDetails = new DownloadSettingDetails();
+                        downloadSettingDetails.ClientId = client.Id;
+                        downloadSettingDetails.DownloadSettingId = downloadSetting.Id;
+                        downloadSettingDetails.SettingValue = downloadSetting.Value;
+                        downloadSettingDetails.IsUpdated = false;
+                        this._sqlDataAccess.SaveDownloadSettingDetails(downloadSettingDetails);
                         countSettings = countSettings + 1;
                         if (downloadSettings.Count != countSettings)
                         {

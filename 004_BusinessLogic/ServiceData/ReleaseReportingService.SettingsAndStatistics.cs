@@ -198,16 +198,16 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             return cryptoText;
         }
 
-        private string GetEncryptedPassword(string palinText)
+        private string GetEncryptedPassword(string plainText)
         {
             string ST1 = "";
             string ST = "";
             string checksum = string.Empty;
             try
             {
-                for (int i = 0; i < palinText.Length; i++)
+                for (int i = 0; i < plainText.Length; i++)
                 {
-                    int asci = Convert.ToInt32(Convert.ToChar(palinText.Substring(i, 1)));
+                    int asci = Convert.ToInt32(Convert.ToChar(plainText.Substring(i, 1)));
                     ST = Convert.ToString(asci * asci);
                     ST1 = ST1 + ST.Length.ToString() + ST;
                 }

@@ -18,9 +18,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public void SaveStore(string storeName, string storeContactPerson, string storeContactInfo, bool isDemoStore)
         {
             string demoGroupName = "Demo";
-            using (var kb = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(kb);
+                _sqlDataAccess.SetEntityContext(entities);
                 if (!string.IsNullOrEmpty(storeName))
                 {
                     var store = _sqlDataAccess.GetStores().Where(x => x.Name.ToLower().Equals(storeName.ToLower())).FirstOrDefault();
@@ -38,7 +38,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         _sqlDataAccess.SaveStore(newStore);
                         if (!isDemoStore)
                         {
-                            SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", kb);
+                            SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", entities);
                         }
 
                         if (isDemoStore)
@@ -56,7 +56,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                 storeGroup.StoreId = newStore.Id;
                                 storeGroup.GroupId = group.Id;
                                 _sqlDataAccess.SaveStoreGroup(storeGroup);
-                                SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo + " with a Group:" + group.Name, "SaveStore", DateTime.Now, 1, "", kb);
+                                SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo + " with a Group:" + group.Name, "SaveStore", DateTime.Now, 1, "", entities);
                             }
                         }
                     }
@@ -65,7 +65,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         store.ContactPerson = storeContactPerson;
                         store.ContactNumber = storeContactInfo;
                         _sqlDataAccess.SaveStore(store);
-                        SaveLoggInternal("Store:" + storeName + " is saved with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", kb);
+                        SaveLoggInternal("Store:" + storeName + " is saved with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", entities);
                     }
                 }
             }
@@ -73,9 +73,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
         public void SaveStore(string storeName, string storeContactPerson, string storeContactInfo, string downloadCode)
         {
-            using (var kl = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(kl);
+                _sqlDataAccess.SetEntityContext(entities);
                 if (!string.IsNullOrEmpty(storeName))
                 {
                     var store = _sqlDataAccess.GetStores().Where(x => x.Name.ToLower().Equals(storeName.ToLower())).FirstOrDefault();
@@ -94,7 +94,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
                         if (!string.IsNullOrEmpty(downloadCode) && !downloadCode.ToLower().Equals("@Demo4".ToLower()))
                         {
-                            SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", kl);
+                            SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", entities);
                         }
                         if (!string.IsNullOrEmpty(downloadCode))
                         {
@@ -133,7 +133,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                                 storeGroup.StoreId = newStore.Id;
                                 storeGroup.GroupId = group.Id;
                                 _sqlDataAccess.SaveStoreGroup(storeGroup);
-                                SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo + " with a Group:" + group.Name, "SaveStore", DateTime.Now, 1, "", kl);
+                                SaveLoggInternal("Store:" + storeName + " is added with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo + " with a Group:" + group.Name, "SaveStore", DateTime.Now, 1, "", entities);
                             }
                         }
                     }
@@ -142,7 +142,7 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
                         store.ContactPerson = storeContactPerson;
                         store.ContactNumber = storeContactInfo;
                         _sqlDataAccess.SaveStore(store);
-                        SaveLoggInternal("Store:" + storeName + " is saved with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", kl);
+                        SaveLoggInternal("Store:" + storeName + " is saved with StoreContactPerson:" + storeContactPerson + ",StoreContactInfo" + storeContactInfo, "SaveStore", DateTime.Now, 1, "", entities);
                     }
                 }
             }

@@ -484,19 +484,19 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
                     IList<Melrania.ReleaseReporting.ReportingData.Data.Version> versions = _sqlDataAccess.GetVersions().ToList<Melrania.ReleaseReporting.ReportingData.Data.Version>();
 
-                    foreach (Melrania.ReleaseReporting.ReportingData.Data.Client clietnItem in serverClients)
+                    foreach (Melrania.ReleaseReporting.ReportingData.Data.Client clientItem in serverClients)
                     {
-                        Melrania.ReleaseReporting.ReportingData.Data.Version vItem = versions.Where(x => x.ClientId == clietnItem.Id).FirstOrDefault();
+                        Melrania.ReleaseReporting.ReportingData.Data.Version vItem = versions.Where(x => x.ClientId == clientItem.Id).FirstOrDefault();
 
                         if (vItem != null && vItem.VersionNumber.ToLower().Equals(version.ToLower()))
                         {
-                            if (!string.IsNullOrEmpty(clietnItem.RealName))
+                            if (!string.IsNullOrEmpty(clientItem.RealName))
                             {
-                                server = clietnItem.RealName;
+                                server = clientItem.RealName;
                             }
                             else
                             {
-                                server = clietnItem.Name;
+                                server = clientItem.Name;
                             }
                             break;
                         }
