@@ -30,9 +30,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             List<Download> newDownloadList = new List<Download>(); //del with multiple zip downloads for single client
             IList<Download> vendorCategoryDownloads = null;
 
-            using (var svc = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(svc);
+                _sqlDataAccess.SetEntityContext(entities);
 
                 Client requestedclient = _sqlDataAccess.GetClients().Where(x => x.Name.ToLower().Equals(name.ToLower())).FirstOrDefault();
 
@@ -203,9 +203,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public Download GetAutoSyncPublishedDownload(string name, Guid id, int downloadType)
         {
             Download download = new Download();
-            using (var svc = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(svc);
+                _sqlDataAccess.SetEntityContext(entities);
 
                 Client requestedclient = _sqlDataAccess.GetClients().Where(x => x.Name.ToLower().Equals(name.ToLower())).FirstOrDefault();
                 //Check client is valid
@@ -311,9 +311,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
             string ftpContentPath = ConfigurationManager.AppSettings.Get("FtpRootPath");
             string savePath = ConfigurationManager.AppSettings.Get("SavePath");
 
-            using (var svc = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(svc);
+                _sqlDataAccess.SetEntityContext(entities);
                 if (downloadStatus == DownloadStatus.DownloadDetailsExists || downloadStatus == DownloadStatus.Insert)
                 {
                     //publish selected content
@@ -498,9 +498,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         private string GetVersion(string clientName)
         {
             string versionNumber = string.Empty;
-            using (var svc = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(svc);
+                _sqlDataAccess.SetEntityContext(entities);
 
                 Melrania.ReleaseReporting.ReportingData.Data.Version version = _sqlDataAccess.GetVersions().Where(x => x.ClientName.ToLower().Equals(clientName.ToLower())).FirstOrDefault();
                 if (version != null)

@@ -150,27 +150,27 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         }
         public void SaveWebShopAutoLoginStore(Store store)
         {
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 _sqlDataAccess.SaveWebShopAutoLoginStore(store);
             }
         }
 
         public void SaveLanmetroStore(Store store)
         {
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 _sqlDataAccess.SaveLanmetroStore(store);
             }
         }
 
         public Store GetStoresLanmetro(int storeId)
         {
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 var stores = _sqlDataAccess.GetStoresLanmetro().ToList();
                 var storeIdString = storeId.ToString().PadLeft(4, '0');
                 return stores.Where(x => x.StoreId == storeIdString).FirstOrDefault();
@@ -179,9 +179,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
 
         public void SaveDownloadSetting(DownloadSetting downloadSetting)
         {
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 DownloadSettingDetails dsd = null;
                 if (downloadSetting.StoreId != 0)
                 {
@@ -208,9 +208,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public string GetZipHashCode(string clientName, string zipName, string zipDescription)
         {
             ZipFile zipFile = new ZipFile();
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 zipFile = _sqlDataAccess.GetZipFiles().Where(x => x.Name.ToLower().Equals(zipName.ToLower()) && x.Description.ToLower().Equals(zipDescription.ToLower())).FirstOrDefault();
             }
             if (zipFile != null)
@@ -224,9 +224,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         {
             if (!string.IsNullOrEmpty(teamViewerID))
             {
-                using (var d = new ReleaseReportingEntities(_connectionString))
+                using (var entities = new ReleaseReportingEntities(_connectionString))
                 {
-                    _sqlDataAccess.SetEntityContext(d);
+                    _sqlDataAccess.SetEntityContext(entities);
                     var client = _sqlDataAccess.GetClients().Where(x => x.Name.ToLower().Equals(clientName.ToLower())).FirstOrDefault();
                     if (client != null)
                     {
@@ -244,9 +244,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public string GetRolloutMsiVersion()
         {
             string rolloutMsiVersion = string.Empty;
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 var msiVersionSetting = _sqlDataAccess.GetSettings().Where(x => x.Name.ToLower().Equals("RolloutMsiVersion".ToLower())).FirstOrDefault();
                 if (msiVersionSetting != null)
                 {
@@ -259,9 +259,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public string GetRolloutCustomerMsiVersion(string customerNumber)
         {
             string rolloutMsiVersion = string.Empty;
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 var profile = _sqlDataAccess.GetProfiles().Where(x => x.DownloadCode.ToLower().Equals(customerNumber.ToLower())).FirstOrDefault();
                 var group = _sqlDataAccess.GetGroups().Where(x => x.DownloadCode.ToLower().Equals(customerNumber.ToLower())).FirstOrDefault();
                 if (group != null)
@@ -323,9 +323,9 @@ namespace Melrania.ReleaseReporting.ReportingService.ServiceData
         public string GetCustomerCodes()
         {
             StringBuilder customerCode = new StringBuilder();
-            using (var d = new ReleaseReportingEntities(_connectionString))
+            using (var entities = new ReleaseReportingEntities(_connectionString))
             {
-                _sqlDataAccess.SetEntityContext(d);
+                _sqlDataAccess.SetEntityContext(entities);
                 int count = 0;
                 var vendors = _sqlDataAccess.GetVendors().Where(x => !string.IsNullOrEmpty(x.DownloadCode)).ToList();
                 foreach (var vend in vendors)
