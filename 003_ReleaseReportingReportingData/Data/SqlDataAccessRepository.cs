@@ -2046,7 +2046,7 @@ namespace Melrania.ReleaseReporting.ReportingData.Data
             return _installationReportingEntities.Setting.Select(s => new Setting
             {
                 Id = s.Id,
-                SettingType = s.SettingType.Id,
+                SettingType = s.SettingType != null ? s.SettingType.Id : 0,
                 Name = s.Name,
                 Description = s.Description,
                 Value = s.Value 

@@ -20,6 +20,16 @@ namespace Melrania.ReleaseReporting.Tests.Clients
         }
 
         [Fact]
+        public void ASettingSavedWithoutATypeReadsAsTypeZeroAndTheOtherSettingsStillAnswer()
+        {
+            string name = Database.Unique("Untyped");
+            new ReleaseReportingService().SaveSetting(new ReportingData.Data.Setting { Name = name, Value = "alpha" });
+            var saved = new ReleaseReportingService().GetSettings().Single(s => s.Name == name);
+            Assert.Equal(new object[] { "alpha", 0 }, new object[] { saved.Value, saved.SettingType });
+            Assert.Equal("/var/tmp/melrania/signage", new DigitalSignageService().GetDigitalSignageRootPath());
+        }
+
+        [Fact]
         public void ACustomerCodeGivesTheMsiVersionOfItsGroupProfileOrVendor()
         {
             string fallback = Database.Unique("9.");
